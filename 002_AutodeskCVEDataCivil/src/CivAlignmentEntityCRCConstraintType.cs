@@ -1,0 +1,12 @@
+namespace Autodesk.CVE.Data.Civil
+{
+	/// <summary>
+	/// Values are implicit: Undefined 0, Radius1 1, Radius2 2. Reordering members changes them.
+	/// </summary>
+	public enum CivAlignmentEntityCRCConstraintType
+	{
+		Undefined,
+		Radius1,
+		Radius2
+	}
+}

@@ -1,0 +1,14 @@
+namespace Autodesk.CVE.Data.Civil
+{
+	/// <summary>
+	/// Values are implicit from 0 in order, so KeyPoints is 3. Reordering members changes the
+	/// numbers.
+	/// </summary>
+	public enum CivAlignmentEntityMultipleSegmentsConstraintType
+	{
+		Undefined,
+		RadiiAndLengths,
+		RatiosAndLengths,
+		KeyPoints
+	}
+}

@@ -1,0 +1,12 @@
+namespace Autodesk.CVE.Data.Civil
+{
+    /// <summary>
+    /// Undefined (0) is the unset default, so the side is neither Left nor Right.
+    /// </summary>
+    public enum CivEntitySideType
+    {
+        Undefined = 0,
+        Left = 1,
+        Right = 2
+    }
+}

@@ -1,0 +1,14 @@
+namespace Autodesk.CVE.Data.Civil
+{
+    /// <summary>
+    /// None (0) is the unset default, apart from the four pipe shapes.
+    /// </summary>
+    public enum CivPipeSubEntityType
+    {
+        None = 0,
+        Curved = 1,
+        Flex = 2,
+        Segmented = 3,
+        Straight = 4
+    }
+}

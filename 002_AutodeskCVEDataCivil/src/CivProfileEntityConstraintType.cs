@@ -1,0 +1,18 @@
+namespace Autodesk.CVE.Data.Civil
+{
+    /// <summary>
+    /// Values are explicit and run from 0 to 5 with no gaps.
+    /// </summary>
+    public enum CivProfileEntityConstraintType
+    {
+        /// <summary>
+        /// An unassigned field reads as Undefined, not Fixed.
+        /// </summary>
+        Undefined = 0,
+        Fixed = 1,
+        Free = 2,
+        Float = 3,
+        FloatOnNext = 4,
+        FloatOnPrevious = 5
+    }
+}
