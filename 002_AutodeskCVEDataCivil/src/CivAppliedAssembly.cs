@@ -4,8 +4,6 @@ namespace Autodesk.CVE.Data.Civil
     using System.IO;
     using System.Text;
     using Ignytion.Core.Extensions;
-    using Ignytion.Math.Geometry2;
-    using Util;
 
     /// <summary>
     /// Applied assembly instance within civil corridor
@@ -447,10 +445,10 @@ namespace Autodesk.CVE.Data.Civil
             this.pointsByCode.Clear();
             this.linkPointPairsByCode.Clear();
 
-            ProcessHelper.GenerateLinksByCode<CivCalcLink>(
+            ProcessHelper.GenerateLinksByCode(
                 (IList<CivCalcLink>)this.links,
                 (IDictionary<string, IList<CivCalcLink>>)this.linksByCode);
-            ProcessHelper.GeneratePointsByCode<CivCalcPoint>(
+            ProcessHelper.GeneratePointsByCode(
                 (IList<CivCalcPoint>)this.points,
                 (IDictionary<string, IList<CivCalcPoint>>)this.pointsByCode);
             // Pairs are derived from linksByCode, so this call must come after

@@ -5,8 +5,6 @@ namespace Autodesk.CVE.Data.Civil
     using System.Text;
     using Ignytion.Core.Extensions;
     using Ignytion.Math.Core;
-    using Ignytion.Math.Geometry2;
-    using Util;
 
     /// <summary>
     /// Applied subassembly instance within civil corridor
@@ -459,10 +457,10 @@ namespace Autodesk.CVE.Data.Civil
             this.pointsByCode.Clear();
             this.linkPointPairsByCode.Clear();
 
-            ProcessHelper.GenerateLinksByCode<CivCalcLink>(
+            ProcessHelper.GenerateLinksByCode(
                 (IList<CivCalcLink>)this.links,
                 (IDictionary<string, IList<CivCalcLink>>)this.linksByCode);
-            ProcessHelper.GeneratePointsByCode<CivCalcPoint>(
+            ProcessHelper.GeneratePointsByCode(
                 (IList<CivCalcPoint>)this.points,
                 (IDictionary<string, IList<CivCalcPoint>>)this.pointsByCode);
             // Pairs come from linksByCode and so must follow GenerateLinksByCode.

@@ -6,7 +6,6 @@ namespace Autodesk.CVE.Data.Civil
     using System.Linq;
     using System.Text;
     using Ignytion.Core.Extensions;
-    using Util;
 
     /// <summary>
     /// Computed link class

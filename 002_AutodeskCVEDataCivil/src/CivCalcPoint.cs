@@ -5,7 +5,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Ignytion.Core.Extensions;
-using Ignytion.Core.IO.Binary;
 using Ignytion.Math.Core;
 
 namespace Autodesk.CVE.Data.Civil

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using Ignytion.Core.IO.Binary;
 
 namespace Autodesk.CVE.Data.Civil
 {

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using Autodesk.CVE.V4.Data.Extensions;
-using Autodesk.CVE.V4.Data.Vesper;
-using Ignytion.Core.IO.Binary;
 
 namespace Autodesk.CVE.Data.Civil
 {

@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.IO;
-using Autodesk.Ignytion.Math;
-using Autodesk.Ignytion.Math.Core;
+using Ignytion.Math;
+using Ignytion.Math.Core;
 
 namespace Autodesk.CVE.Data.Civil
 {
