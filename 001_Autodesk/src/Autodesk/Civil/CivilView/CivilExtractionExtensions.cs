@@ -1,8 +1,8 @@
 using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.Civil.ApplicationServices;
 using Autodesk.Civil.DatabaseServices;
-using Lanvitec.Math.Core;
-using Lanvitec.Math.Geometry3D;
+using Ignytion.Math.Core;
+using Ignytion.Math.Geometry3D;
 using System;
 using Autodesk.Civil;
 using BELRETEC = Autodesk.BELRETEC.Interop;
@@ -10,7 +10,6 @@ using LN = Autodesk.BELRETEC.Interop.Land;
 using UI = Autodesk.BELRETEC.Interop.UiLand;
 using CV = Autodesk.CVE.Data.Civil;
 using ACAD = Autodesk.AutoCAD.Geometry;
-using Autodesk.AutoCAD.Runtime;
 
 namespace Autodesk.Civil.CivilView
 {
@@ -99,7 +98,7 @@ namespace Autodesk.Civil.CivilView
             return true;
         }
 
-        public static CV.CivPointGroup CreateCivilizedObject(this BELRETEC.Land.IBelretecPointGroup obj, UI.IBelretecDocument doc, CV.CivItem parent, int index, CV.ExportParameters parameters)
+        public static CV.CivPointGroup CreateCivilizedObject(this LN.IBelretecPointGroup obj, UI.IBelretecDocument doc, CV.CivItem parent, int index, CV.ExportParameters parameters)
         {
             CV.CivPointGroup civObj = new CV.CivPointGroup();
             civObj.Head.Name = obj.Name;
@@ -123,7 +122,7 @@ namespace Autodesk.Civil.CivilView
                     for (int i = 0; i < pointNumbers.Length; i++)
                     {
                         // Find may return null for stale numbers. Those entries are skipped.
-                        BELRETEC.Land.IBelretecPoint point = doc.Points.Find(pointNumbers[i]);
+                        LN.IBelretecPoint point = doc.Points.Find(pointNumbers[i]);
                         if (point != null)
                         {
                             bound.Apply(point.Easting, point.Northing, point.Elevation);
@@ -136,7 +135,7 @@ namespace Autodesk.Civil.CivilView
             return civObj;
         }
 
-        public static bool Extract(this BELRETEC.Land.IBelretecPointGroup obj, UI.IBelretecDocument doc, CV.CivPointGroup civObj, CV.ExportParameters parameters)
+        public static bool Extract(this LN.IBelretecPointGroup obj, UI.IBelretecDocument doc, CV.CivPointGroup civObj, CV.ExportParameters parameters)
         {
             // This uses the same variant cast as CreateCivilizedObject. Returns false when Points
             // is not an int array.
@@ -147,7 +146,7 @@ namespace Autodesk.Civil.CivilView
             }
             for (var i = 0; i < pointNumbers.Length; i++)
             {
-                BELRETEC.Land.IBelretecPoint point = doc.Points.Find(pointNumbers[i]);
+                LN.IBelretecPoint point = doc.Points.Find(pointNumbers[i]);
                 if (point != null)
                 {
                     // Easting maps to X and Northing to Y. Elevation passes through without the
@@ -172,7 +171,7 @@ namespace Autodesk.Civil.CivilView
         #endregion
         #region Surface
 
-        public static CV.CivSurface CreateCivilizedObject(this BELRETEC.Land.IBelretecSurface obj, CV.CivItem parent, int index, CV.ExportParameters parameters)
+        public static CV.CivSurface CreateCivilizedObject(this LN.IBelretecSurface obj, CV.CivItem parent, int index, CV.ExportParameters parameters)
         {
             CV.CivSurface civObj = new CV.CivSurface();
             civObj.Head.Name = obj.Name;
@@ -187,7 +186,7 @@ namespace Autodesk.Civil.CivilView
             return civObj;
         }
 
-        public static bool Extract(this BELRETEC.Land.IBelretecSurface obj, CV.CivSurface civObj)
+        public static bool Extract(this LN.IBelretecSurface obj, CV.CivSurface civObj)
         {
             civObj.Material = obj.Material;
             civObj.StyleName = obj.StyleName;

@@ -1,7 +1,5 @@
-using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.Civil;
 using Autodesk.Civil.DatabaseServices;
-using Autodesk.Civil.DatabaseServices.Styles;
 using System.Drawing;
 
 namespace Autodesk.Civil.CivilView

@@ -20,7 +20,7 @@ namespace Autodesk.Civil.CivilView
         /// <summary>
         /// Attaches to the running AutoCAD instance and its Civil 3D land application and active
         /// document; any failure, including the null checks below, surfaces as a wrapped
-        /// ServerError.
+        /// ComLateBindingFailure.
         /// </summary>
         private static void Bind( out
             IAcadApplication acadApp,
@@ -36,21 +36,21 @@ namespace Autodesk.Civil.CivilView
                 {
                     throw new CivilizerException(
                         Localizer.Get("ExMsgFailedToGetAcadApp"),
-                        CivilizerExceptionReason.ServerError);
+                        CivilizerExceptionReason.ComLateBindingFailure);
                 }
                 belretecApp = (acadApp.GetInterfaceObject(BelretecAppProgId)) as IBelretecApplication;
                 if (belretecApp == null)
                 {
                     throw new CivilizerException(
                         Localizer.Get("ExMsgFailedToGetBelretecApp"),
-                       CivilizerExceptionReason.ServerError);
+                       CivilizerExceptionReason.ComLateBindingFailure);
                 }
                 belretecDoc = belretecApp.ActiveDocument as IBelretecDocument;
                 if (belretecDoc == null)
                 {
                     throw new CivilizerException(
                         Localizer.Get("ExMsgFailedToGetBelretecDoc"),
-                        CivilizerExceptionReason.ServerError);
+                        CivilizerExceptionReason.ComLateBindingFailure);
                 }
             }
             catch (Exception ex)
@@ -59,7 +59,7 @@ namespace Autodesk.Civil.CivilView
                 // callers see this message with the specific one as the inner exception.
                 throw new CivilizerException(
                     Localizer.Get("ExMsgFailedToGetComBinding"),
-                   ex, CivilizerExceptionReason.ServerError);
+                   ex, CivilizerExceptionReason.ComLateBindingFailure);
             }
         }
 
@@ -97,7 +97,7 @@ namespace Autodesk.Civil.CivilView
                         {
                             throw new CivilizerException(
                                 Localizer.Get("ExMsgUSRSiteInGetSiteFeaturelines"),
-                                CivilizerExceptionReason.CantFind);
+                                CivilizerExceptionReason.UnexpectedSearchResult);
                         }
                         // The index counts from zero within each site and always equals k.
                         int featureLindex = -1;
