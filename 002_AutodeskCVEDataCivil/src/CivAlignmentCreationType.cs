@@ -8,6 +8,11 @@ namespace Autodesk.CVE.Data.Civil
 	{
 		Undefined,
 		RuleBased,
-		Manual
+		Manual,
+		AutoDetect,
+		GeometryOnly,
+		StationingOnly,
+		Unknown,
+		FreeForm
 	}
 }

@@ -16,6 +16,18 @@ namespace Autodesk.CVE.Data.Civil
 		Radius,
 		PassThrough,
 		RadiusAndLength,
-		BestFitArc
+		BestFitArc,
+		End,
+		Start,
+		Center,
+		PIRad,
+		End_Start,
+		End_PIRad,
+		End_Center,
+		Start_Center,
+		Start_PIRad,
+		Center_PIRad,
+		Circumference,
+		Unknown
 	}
 }

@@ -7,6 +7,9 @@ namespace Autodesk.CVE.Data.Civil
 	{
 		Undefined,
 		Radius1,
-		Radius2
+		Radius2,
+		Crc_EE_ee_pi,
+		Crc_2EE_SE,
+		Unknown
 	}
 }

@@ -1,11 +1,13 @@
 namespace Autodesk.CVE.Data.Civil
 {
 	/// <summary>
-	/// Undefined is 0 and the default. The other member is 1 by declaration order.
+	/// Undefined is 0 and the default. RadiusRadiusLength is 1 by declaration order.
 	/// </summary>
 	public enum CivAlignmentEntityCTCConstraintType
 	{
 		Undefined,
-		RadiusRadiusLength
+		RadiusRadiusLength,
+		Ctc_EE_pi,
+		Ctc_SE_ee_pi
 	}
 }

@@ -11,6 +11,11 @@ namespace Autodesk.CVE.Data.Civil
 		Free,
 		Float,
 		FloatOnNext,
-		FloatOnPrevious
+		FloatOnPrevious,
+		Direction,
+		Length,
+		None,
+		Radius,
+		Unknown
 	}
 }

@@ -11,6 +11,12 @@ namespace Autodesk.CVE.Data.Civil
 		ThroughPoint,
 		Length,
 		NoConstraint,
-		BestFit
+		BestFit,
+		None,
+		EE,
+		SE,
+		SS,
+		ES,
+		Unknown
 	}
 }

@@ -9,6 +9,10 @@ namespace Autodesk.CVE.Data.Civil
 		Undefined,
 		RadiiAndLengths,
 		RatiosAndLengths,
-		KeyPoints
+		KeyPoints,
+		Multiple_Radius,
+		Multiple_Parameter,
+		Multiple_Length,
+		Unknown
 	}
 }

@@ -19,6 +19,18 @@ namespace Autodesk.CVE.Data.Civil
 		SpiralAValRadiusArcLen,
 		SpiralAValRadius,
 		SpiralAVal,
-		SpiralNoParameter
+		SpiralNoParameter,
+		Scs_SE_PIRad_EE,
+		Scs_SE_CenterRad_EE,
+		Scs_SE_StartDir_EE,
+		Scs_SE_EndDir_EE,
+		Scs_SE_Parameter_EE,
+		Scs_EE_CurveLength_SE,
+		Scs_EE_Spiral1Length_SE,
+		Scs_EE_Spiral2Length_SE,
+		Scs_EE_Parameter_SE,
+		Scs_EE_StartDir_SE,
+		Scs_EE_EndDir_SE,
+		Unknown
 	}
 }

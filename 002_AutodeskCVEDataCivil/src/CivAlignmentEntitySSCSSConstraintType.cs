@@ -12,6 +12,11 @@ namespace Autodesk.CVE.Data.Civil
         Sp1LenSp2LenRadiusPt = 1,
         Sp1LenSp2LenPt1Pt2 = 2,
         Sp1AValSp2AValRadiusPt = 3,
-        Sp1AValSp2AValPt1Pt2 = 4
+        Sp1AValSp2AValPt1Pt2 = 4,
+        Ssc_StartDir_SE = 5,
+        Ssc_CurveLength_SE = 6,
+        Ssc_CurveRad_SE = 7,
+        Ssc_Parameter_SE = 8,
+        Unknown = 9
     }
 }

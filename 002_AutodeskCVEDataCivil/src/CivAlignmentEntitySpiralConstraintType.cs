@@ -7,6 +7,9 @@ namespace Autodesk.CVE.Data.Civil
     {
         Undefined = 0,
         StartPtAndDirRadiusLength = 1,
-        StartPtAndDirStartAndEndRadiusLength = 2
+        StartPtAndDirStartAndEndRadiusLength = 2,
+        SpiralCurveLength = 3,
+        Parameter = 4,
+        Unknown = 5
     }
 }

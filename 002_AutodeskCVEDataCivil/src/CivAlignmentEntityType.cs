@@ -1,7 +1,7 @@
 namespace Autodesk.CVE.Data.Civil
 {
     /// <summary>
-    /// Values are explicit and run from 0 to 19 with no gaps, so reordering members keeps each
+    /// Values are explicit and run from 0 to 20 with no gaps, so reordering members keeps each
     /// number.
     /// </summary>
     public enum CivAlignmentEntityType
@@ -28,6 +28,7 @@ namespace Autodesk.CVE.Data.Civil
         CurveLineCurve = 16,
         CurveCurveReverseCurve = 17,
         CurveReverseCurve = 18,
-        MultipleSegments = 19
+        MultipleSegments = 19,
+        Unknown = 20
     }
 }

@@ -7,6 +7,10 @@ namespace Autodesk.CVE.Data.Civil
     {
         Undefined = 0,
         Geometry = 1,
-        Station = 2
+        Station = 2,
+        None = 3,
+        MineToYours = 4,
+        YoursToMine = 5,
+        Unknown = 6
     }
 }

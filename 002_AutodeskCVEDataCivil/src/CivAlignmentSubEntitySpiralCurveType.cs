@@ -7,6 +7,9 @@ namespace Autodesk.CVE.Data.Civil
     {
         Undefined = 0,
         In = 1,
-        Out = 2
+        Out = 2,
+        SpiralCurveSpiral = 3,
+        SpiralSpiral = 4,
+        Unknown = 5
     }
 }

@@ -7,6 +7,9 @@ namespace Autodesk.CVE.Data.Civil
     {
         Undefined = 0,
         Left = 1,
-        Right = 2
+        Right = 2,
+        Outward = 3,
+        Inward = 4,
+        Unknown = 5
     }
 }

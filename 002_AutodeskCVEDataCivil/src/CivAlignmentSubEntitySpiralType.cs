@@ -15,6 +15,10 @@ namespace Autodesk.CVE.Data.Civil
         Bloss = 4,
         CubicParabola = 5,
         Sinusoidal = 6,
-        BiQuadratic = 7
+        BiQuadratic = 7,
+        Cubic = 8,
+        Sinusoid = 9,
+        Viennese = 10,
+        Unknown = 11
     }
 }

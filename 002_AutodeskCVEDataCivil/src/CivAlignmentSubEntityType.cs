@@ -8,6 +8,7 @@ namespace Autodesk.CVE.Data.Civil
         Undefined = 0,
         Line = 1,
         Arc = 2,
-        Spiral = 3
+        Spiral = 3,
+        Unknown = 4
     }
 }

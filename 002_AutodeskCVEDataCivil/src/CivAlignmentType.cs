@@ -13,6 +13,8 @@ namespace Autodesk.CVE.Data.Civil
         CurbReturn = 2,
         Offset = 3,
         Utility = 4,
-        Rail = 5
+        Rail = 5,
+        Miscellaneous = 6,
+        Unknown = 7
     }
 }

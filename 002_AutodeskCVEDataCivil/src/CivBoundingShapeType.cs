@@ -8,6 +8,11 @@ namespace Autodesk.CVE.Data.Civil
         Undefined = 0,
         Box = 1,
         Cylinder = 2,
-        Sphere = 3
+        Sphere = 3,
+        AllowOpenLoops = 4,
+        StrictLoopOnly = 5,
+        Rectangle = 6,
+        Circle = 7,
+        None = 8
     }
 }

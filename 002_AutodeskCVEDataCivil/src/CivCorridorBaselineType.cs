@@ -8,6 +8,10 @@ namespace Autodesk.CVE.Data.Civil
         None = 0,
         MainBaseline = 1,
         OffsetBaseline = 2,
-        HardcodedOffsetBaseline = 3
+        HardcodedOffsetBaseline = 3,
+        Corridor = 4,
+        WidthParameters = 5,
+        Wall = 6,
+        Offset = 7
     }
 }

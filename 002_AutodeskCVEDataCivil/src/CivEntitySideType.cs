@@ -7,6 +7,7 @@ namespace Autodesk.CVE.Data.Civil
     {
         Undefined = 0,
         Left = 1,
-        Right = 2
+        Right = 2,
+        Unknown = 3
     }
 }

@@ -13,6 +13,10 @@ namespace Autodesk.CVE.Data.Civil
         Bidirectional = 1,
         BySlope = 2,
         EndToStart = 3,
-        StartToEnd = 4
+        StartToEnd = 4,
+        Inverts = 5,
+        Loop = 6,
+        DatumElevation = 7,
+        Unknown = 8
     }
 }

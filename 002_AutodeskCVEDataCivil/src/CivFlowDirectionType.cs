@@ -12,6 +12,10 @@ namespace Autodesk.CVE.Data.Civil
         None = 0,
         Bidirectional = 1,
         EndToStart = 2,
-        StartToEnd = 3
+        StartToEnd = 3,
+        Backward = 4,
+        Dynamic = 5,
+        Forward = 6,
+        Unknown = 7
     }
 }

@@ -20,6 +20,10 @@ namespace Autodesk.CVE.Data.Civil
         /// <summary>
         /// Maintain the independent inverts of the pipes in the network.
         /// </summary>
-        Invert = 3
+        Invert = 3,
+        Slope = 4,
+        ElevationDifference = 5,
+        Diameter = 6,
+        Unknown = 7
     }
 }

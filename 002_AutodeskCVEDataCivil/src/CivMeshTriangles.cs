@@ -141,9 +141,7 @@ namespace Autodesk.CVE.Data.Civil
                     vertex[j].X = (surfacePoints[counter] + shiftX);
                     vertex[j].Y = (surfacePoints[counter + 1] + shiftY);
                     vertex[j].Z = surfacePoints[counter + 2];
-                    // No separator sits between the components, so different coordinate triples
-                    // can form the same key and merge into one vertex.
-                    vertexByteForm[j] = String.Format(CultureInfo.InvariantCulture, "{0:R}{1:R}{2:R}", vertex[j].X, vertex[j].Y, vertex[j].Z);
+                    vertexByteForm[j] = String.Format(CultureInfo.InvariantCulture, "{0:R};{1:R};{2:R}", vertex[j].X, vertex[j].Y, vertex[j].Z);
                     // Next index... *3 because of components
                     counter+= 3;
                 }
@@ -323,7 +321,7 @@ namespace Autodesk.CVE.Data.Civil
                     vertex[j].X = (surfacePoints[counter] + shiftX);
                     vertex[j].Y = (surfacePoints[counter + 1] + shiftY);
                     vertex[j].Z = surfacePoints[counter + 2];
-                    vertexByteForm[j] = String.Format(CultureInfo.InvariantCulture, "{0:R}{1:R}{2:R}", vertex[j].X, vertex[j].Y, vertex[j].Z);
+                    vertexByteForm[j] = String.Format(CultureInfo.InvariantCulture, "{0:R};{1:R};{2:R}", vertex[j].X, vertex[j].Y, vertex[j].Z);
                     // Next index... *3 because of components
                     counter+= 3;
                 }
@@ -371,7 +369,7 @@ namespace Autodesk.CVE.Data.Civil
                         textureCoordinates[j].Y = (((vertex[j].Y - minY)/height)) * vUnit;
                     }
                     // Only U and V form the key; Z in the texture vertex stays at its default.
-                    var textureKey = String.Format(CultureInfo.InvariantCulture, "{0:R}{1:R}", textureCoordinates[j].X, textureCoordinates[j].Y);
+                    var textureKey = String.Format(CultureInfo.InvariantCulture, "{0:R};{1:R}", textureCoordinates[j].X, textureCoordinates[j].Y);
                     if (bookmarkTextures.ContainsKey(textureKey))
                     {
                         textureCoordinateIndexes[j] = (int)bookmarkTextures[textureKey];

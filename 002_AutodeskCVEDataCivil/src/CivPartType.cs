@@ -17,6 +17,16 @@ namespace Autodesk.CVE.Data.Civil
         StructInletOutlet = 6,
         StructJunction = 7,
         StructNull = 8,
-        Wire = 9
+        Wire = 9,
+        None = 10,
+        Circular = 11,
+        HorizontalOval = 12,
+        VerticalOval = 13,
+        Rectangular = 14,
+        Vault = 15,
+        Egg = 16,
+        HorizontalEllipse = 17,
+        VerticalEllipse = 18,
+        RedundantIntersection = 19
     }
 }

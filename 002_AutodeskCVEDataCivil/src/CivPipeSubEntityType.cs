@@ -9,6 +9,11 @@ namespace Autodesk.CVE.Data.Civil
         Curved = 1,
         Flex = 2,
         Segmented = 3,
-        Straight = 4
+        Straight = 4,
+        Curve = 5,
+        Entire = 6,
+        Line = 7,
+        Structure = 8,
+        Unknown = 9
     }
 }

@@ -1,7 +1,7 @@
 namespace Autodesk.CVE.Data.Civil
 {
     /// <summary>
-    /// Values are explicit and run from 0 to 5 with no gaps.
+    /// Values are explicit and run from 0 to 10 with no gaps.
     /// </summary>
     public enum CivProfileEntityConstraintType
     {
@@ -13,6 +13,11 @@ namespace Autodesk.CVE.Data.Civil
         Free = 2,
         Float = 3,
         FloatOnNext = 4,
-        FloatOnPrevious = 5
+        FloatOnPrevious = 5,
+        Elevation = 6,
+        Length = 7,
+        None = 8,
+        Radius = 9,
+        Unknown = 10
     }
 }

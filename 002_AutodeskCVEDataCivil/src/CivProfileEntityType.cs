@@ -11,6 +11,11 @@ namespace Autodesk.CVE.Data.Civil
         Tangent = 2,
         Circular = 3,
         ParabolaSymmetric = 4,
-        ParabolaAsymmetric = 5
+        ParabolaAsymmetric = 5,
+        Line = 6,
+        TangentBased = 7,
+        Parabola = 8,
+        TangentTangent = 9,
+        Unknown = 10
     }
 }

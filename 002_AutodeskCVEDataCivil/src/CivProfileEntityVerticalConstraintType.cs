@@ -1,7 +1,7 @@
 namespace Autodesk.CVE.Data.Civil
 {
     /// <summary>
-    /// Values run from 0 to 18 with no gaps.
+    /// Values run from 0 to 38 with no gaps.
     /// </summary>
     public enum CivProfileEntityVerticalConstraintType
     {
@@ -27,6 +27,26 @@ namespace Autodesk.CVE.Data.Civil
         PassThroughPt1 = 15,
         PassThroughPt2 = 16,
         NoConstraints = 17,
-        BestFit = 18
+        BestFit = 18,
+        CircularCurveB16 = 19,
+        VerticalCurveA11 = 20,
+        VerticalCurveA21 = 21,
+        CompoundCurveA11B16 = 22,
+        CircularCurveC16 = 23,
+        ParabolicCurvePvi = 24,
+        CircularCurveZero = 25,
+        CircularCurveB11 = 26,
+        CompoundCurveA16B21 = 27,
+        LineTangentC21 = 28,
+        ParabolicCurveMin = 29,
+        ParabolicCurveMax = 30,
+        CompoundCurveA11A21 = 31,
+        ParabolicCurveZero = 32,
+        CircularCurveB21 = 33,
+        CompoundCurveB16C16 = 34,
+        CircularCurveA11 = 35,
+        CircularCurveA21 = 36,
+        CompoundCurveB11B21 = 37,
+        Unknown = 38
     }
 }

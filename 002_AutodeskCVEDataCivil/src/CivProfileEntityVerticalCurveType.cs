@@ -7,6 +7,7 @@ namespace Autodesk.CVE.Data.Civil
     {
         Undefined = 0,
         Sag = 1,
-        Crest = 2
+        Crest = 2,
+        Unknown = 3
     }
 }

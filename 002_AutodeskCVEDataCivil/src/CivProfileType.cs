@@ -12,6 +12,12 @@ namespace Autodesk.CVE.Data.Civil
         File = 4,
         CorridorFeature = 5,
         OffsetProfile = 6,
-        CurbReturnProfile = 7
+        CurbReturnProfile = 7,
+        Design = 8,
+        Existing = 9,
+        Finished = 10,
+        TopFinished = 11,
+        BottomFinished = 12,
+        Unknown = 13
     }
 }

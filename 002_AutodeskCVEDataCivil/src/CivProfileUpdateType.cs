@@ -7,6 +7,8 @@ namespace Autodesk.CVE.Data.Civil
     {
         Undefined = 0,
         Dynamic = 1,
-        Static = 2
+        Static = 2,
+        Lock = 3,
+        Unknown = 4
     }
 }

@@ -9,6 +9,10 @@ namespace Autodesk.CVE.Data.Civil
         HardCoded = 1,
         Com = 2,
         Net = 3,
-        Vba = 4
+        Vba = 4,
+        Connected = 5,
+        Disconnected = 6,
+        ConnectedSurfacesExcept = 7,
+        Unknown = 8
     }
 }

@@ -12,6 +12,14 @@ namespace Autodesk.CVE.Data.Civil
         EggShaped = 4,
         Elliptical = 5,
         HorizontalElliptical = 6,
-        Rectangular = 7
+        Rectangular = 7,
+        EccentricConic = 8,
+        Conic = 9,
+        Circle = 10,
+        UserDefined = 11,
+        Parabola = 12,
+        EdgeOffset = 13,
+        UserDefinedOffset = 14,
+        Unknown = 15
     }
 }

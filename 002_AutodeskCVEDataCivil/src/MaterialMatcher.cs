@@ -201,7 +201,7 @@ namespace Autodesk.CVE.Data.Civil
          }
 
          string comment = string.Empty;
-         if (data.Length >= 6) comment = data[5];
+         if (data.Length >= 6) comment = data[5].Trim();
 
          return new MaterialMask(data[0].Trim(), ct, matId, uRepeat, vRepeat, comment);
       }
@@ -220,7 +220,7 @@ namespace Autodesk.CVE.Data.Civil
             {
                foreach (MaterialMask mm in m_masks)
                {
-                  string sLine = string.Format("{0} ; {1} ; {2} ; {3}; {4}",
+                  string sLine = string.Format(CultureInfo.InvariantCulture, "{0} ; {1} ; {2} ; {3}; {4}",
                      mm.Mask,
                      mm.Properties.MaterialId,
                      mm.Properties.UMapRepeat,

@@ -1120,7 +1120,7 @@ namespace Autodesk.Civil.CivilView
             // the lookup table.
             for (int i = 0; i < obj.CalculatedPoints.Count; i++)
             {
-                var point = obj.CalculatedPoints[i].CreateCivilizedObject(parent, i, parameters);
+                var point = obj.CalculatedPoints[i].CreateCivilizedObject(civObj, i, parameters);
                 point.ExportFlags.IsExtracted = true;
                 civObj.Points.Add(point);
             }

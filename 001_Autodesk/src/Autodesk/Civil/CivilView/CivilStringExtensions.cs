@@ -4,13 +4,13 @@ using System.Globalization;
 namespace Autodesk.Civil.CivilView
 {
     /// <summary>
-    /// Example: "1A" gives "26"; over eight hex digits throws OverflowException.
+    /// Example: "1A" gives "26"; handles are 64-bit, so over sixteen hex digits throws OverflowException.
     /// </summary>
     public static class CivilStringExtensions
     {
         public static string FromHexHandle(this string value)
         {
-            int intValue = Convert.ToInt32(value, 16);
+            long intValue = Convert.ToInt64(value, 16);
             string tmpValue = intValue.ToString(CultureInfo.InvariantCulture);
             return tmpValue;
         }
