@@ -5,7 +5,6 @@ namespace Autodesk.BELRETEC.Interop.Land {
 
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.Guid("E93202B3-006E-4186-8DF9-3D5372B7DC57")]
-    [System.Runtime.InteropServices.TypeIdentifier()]
     public interface IBelretecPointGroup : IBelretecCollectableObject {
 
         #region Properties
@@ -96,7 +95,6 @@ namespace Autodesk.BELRETEC.Interop.Land {
 
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.Guid("E9320395-006E-4186-8DF9-3D5372B7DC57")]
-    [System.Runtime.InteropServices.TypeIdentifier()]
     public interface IBelretecSurface : IBelretecEntity {
 
         #region Properties
@@ -247,7 +245,6 @@ namespace Autodesk.BELRETEC.Interop.UiLand {
 
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.Guid("E9330002-006E-4186-8DF9-3D5372B7DC57")]
-    [System.Runtime.InteropServices.TypeIdentifier()]
     public interface IBelretecApplication : Autodesk.AEC.Interop.UIBase.IAecBaseApplication {
 
         #region Properties
@@ -280,7 +277,6 @@ namespace Autodesk.BELRETEC.Interop.UiLand {
 
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.Guid("E9330004-006E-4186-8DF9-3D5372B7DC57")]
-    [System.Runtime.InteropServices.TypeIdentifier()]
     public interface IBelretecDocument : Autodesk.AEC.Interop.UIBase.IAecBaseDocument {
 
         #region Properties
@@ -328,7 +324,6 @@ namespace Autodesk.AutoCAD.Interop {
 
     [System.Runtime.InteropServices.ComImport()]
     [System.Runtime.InteropServices.Guid("10E73D12-A037-47E5-8464-9B0716BE3990")]
-    [System.Runtime.InteropServices.TypeIdentifier()]
     public interface IAcadApplication {
 
         #region Methods
