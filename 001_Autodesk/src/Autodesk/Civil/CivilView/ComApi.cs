@@ -160,8 +160,8 @@ namespace Autodesk.Civil.CivilView
             }
             catch (Exception ex)
             {
-                // Marks the item as failed for any error, including a failed COM binding; binding
-                // failures occur before this block and leave the flag unset.
+                // Marks the item as failed for any error after binding; binding failures occur
+                // before this block and leave the flag unset.
                 featureLine.ExportFlags.IsFailedExtraction = true;
                 throw new CivilizerException("Extract(CivilSiteFeatureline)", ex);
             }
