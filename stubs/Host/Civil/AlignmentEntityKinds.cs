@@ -217,8 +217,6 @@ namespace Autodesk.Civil.DatabaseServices
 		{
 		}
 
-		public AlignmentSCSCSConstraintType Constraint2 { get; set; }
-
 		public AlignmentSubEntitySpiral Spiral1 { get; set; }
 
 		public AlignmentSubEntityArc Arc1 { get; set; }
