@@ -85,22 +85,23 @@ namespace CivilView.Tests
         }
 
         [Fact]
-        public void FullChecksAndMinimalClearsTheSevenIncludeBoxes_TheOtherSixKeepTheirState()
+        public void FullChecksAndMinimalClearsTheSevenIncludeBoxes_TheDialogClosesAndSavesTheChoice()
         {
             bool IsInclude(int i) => Settings[i].Name.StartsWith("Include", StringComparison.Ordinal);
             Assert.Equal(7, Settings.Where((p, i) => IsInclude(i)).Count());
             WithGlobalsRestored(() =>
             {
-                // Mixed start, so Full has boxes to check and Minimal has boxes to clear.
-                SetGlobals(i => i % 2 == 0);
-                using (var form = new DevOptionsForm())
+                // Mixed start, so Full has boxes to check and Minimal has boxes to clear; the six general
+                // settings keep their state. Shown modally, as the callers show it.
+                foreach (var (button, include) in new[] { ("_btnFull", true), ("_btnMinimal", false) })
                 {
-                    form.Show();
-                    FormDriver.Field<Button>(form, "_btnFull").PerformClick();
-                    Assert.Equal(Names(i => IsInclude(i) || i % 2 == 0), BoxesOn(form));
-                    FormDriver.Field<Button>(form, "_btnMinimal").PerformClick();
-                    Assert.Equal(Names(i => !IsInclude(i) && i % 2 == 0), BoxesOn(form));
-                    form.Close();
+                    SetGlobals(i => i % 2 == 0);
+                    using (var form = new DevOptionsForm())
+                    {
+                        var result = FormDriver.ShowDialogDriven(form, () => FormDriver.Field<Button>(form, button).PerformClick());
+                        Assert.Equal(DialogResult.Cancel, result);
+                    }
+                    Assert.Equal(Names(i => IsInclude(i) ? include : i % 2 == 0), GlobalsOn());
                 }
             });
         }

@@ -190,7 +190,6 @@ namespace Autodesk.Civil.CivilView
             // _btnMinimal
             // 
             this._btnMinimal.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this._btnMinimal.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this._btnMinimal.Location = new System.Drawing.Point(346, 247);
             this._btnMinimal.Name = "_btnMinimal";
             this._btnMinimal.Size = new System.Drawing.Size(75, 23);
@@ -202,7 +201,6 @@ namespace Autodesk.Civil.CivilView
             // _btnFull
             // 
             this._btnFull.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this._btnFull.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this._btnFull.Location = new System.Drawing.Point(346, 218);
             this._btnFull.Name = "_btnFull";
             this._btnFull.Size = new System.Drawing.Size(75, 23);

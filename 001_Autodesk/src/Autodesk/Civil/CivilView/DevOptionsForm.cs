@@ -50,9 +50,8 @@ namespace Autodesk.Civil.CivilView
         }
 
         /// <summary>
-        /// Sets only the extra-data options, and the general options keep their state. When shown
-        /// with ShowDialog, this button's Cancel DialogResult closes the dialog after this handler,
-        /// so the choice is saved at once.
+        /// Sets only the extra-data options, and the general options keep their state. The Cancel
+        /// DialogResult is set last, so the dialog closes and saves the choice after the boxes are set.
         /// </summary>
         private void FullClick(object sender, System.EventArgs e)
         {
@@ -63,6 +62,7 @@ namespace Autodesk.Civil.CivilView
             this._chkIncludeAlignmentSubEntityData.Checked = true;
             this._chkIncludeProfileEntityData.Checked = true;
             this._chkIncludeProfilePVIData.Checked = true;
+            this.DialogResult = DialogResult.Cancel;
         }
 
         /// <summary>
@@ -77,6 +77,7 @@ namespace Autodesk.Civil.CivilView
             this._chkIncludeAlignmentSubEntityData.Checked = false;
             this._chkIncludeProfileEntityData.Checked = false;
             this._chkIncludeProfilePVIData.Checked = false;
+            this.DialogResult = DialogResult.Cancel;
         }
     }
 }
