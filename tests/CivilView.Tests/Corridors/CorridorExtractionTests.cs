@@ -145,6 +145,7 @@ namespace CivilView.Tests.Corridors
 			Assert.Equal(CivCorridorBaselineType.WidthParameters, civOffsetBaseline.BaselineType);
 			Assert.Equal(new[] { 0.0, 10 }, civOffsetBaseline.Stations);
 			Assert.Equal(new Dictionary<double, double> { { 0, 2.5 }, { 10, 12.5 } }, civOffsetBaseline.StationOnMain);
+			Assert.Equal(new[] { 2.5, 22.5 }, new[] { civOffsetBaseline.StartStationOnMain, civOffsetBaseline.EndStationOnMain });
 			Assert.Equal(new[] { new Vec3D(1100, 2190, 0), new Vec3D(1110, 2190, 0) }, civOffsetBaseline.Coordinates);
 			Assert.Equal(2, civOffsetBaseline.Directions.Count);
 

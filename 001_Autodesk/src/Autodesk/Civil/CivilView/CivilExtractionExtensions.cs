@@ -853,8 +853,8 @@ namespace Autodesk.Civil.CivilView
             civObj.StartStation = obj.StartStation;
             civObj.EndStation = obj.EndStation;
 
-            civObj.StartStationOnMain = obj.StartStation;
-            civObj.EndStationOnMain = obj.EndStation;
+            civObj.StartStationOnMain = obj.OffsetBaselineStationToMainBaselineStation(obj.StartStation);
+            civObj.EndStationOnMain = obj.OffsetBaselineStationToMainBaselineStation(obj.EndStation);
             civObj.BaselineType = obj.BaselineType.Civilize();
             foreach (double station in obj.SortedStations())
             {
