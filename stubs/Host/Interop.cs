@@ -203,28 +203,28 @@ namespace Autodesk.BELRETEC.Interop.Land
 	}
 
 	/// <summary>
-	/// A site's feature lines; Item takes the zero-based position.
+	/// A COM collection laid out by a test; Item takes the zero-based position.
 	/// </summary>
-	public class BelretecLandFeatureLinesClass : BelretecLandFeatureLines, IEnumerable<BelretecLandFeatureLine>
+	public class ComCollection<T> : IEnumerable<T>
 	{
-		private readonly List<BelretecLandFeatureLine> _items = new List<BelretecLandFeatureLine>();
+		private readonly List<T> _items = new List<T>();
 
 		public int Count
 		{
 			get { return _items.Count; }
 		}
 
-		public void Add(BelretecLandFeatureLine featureLine)
+		public void Add(T item)
 		{
-			_items.Add(featureLine);
+			_items.Add(item);
 		}
 
-		public BelretecLandFeatureLine Item(object index)
+		public T Item(object index)
 		{
 			return _items[ComIndex.ToPosition(index)];
 		}
 
-		public IEnumerator<BelretecLandFeatureLine> GetEnumerator()
+		public IEnumerator<T> GetEnumerator()
 		{
 			return _items.GetEnumerator();
 		}
@@ -233,6 +233,13 @@ namespace Autodesk.BELRETEC.Interop.Land
 		{
 			return GetEnumerator();
 		}
+	}
+
+	/// <summary>
+	/// A site's feature lines.
+	/// </summary>
+	public class BelretecLandFeatureLinesClass : ComCollection<BelretecLandFeatureLine>, BelretecLandFeatureLines
+	{
 	}
 
 	public class BelretecSiteClass : BelretecSite
@@ -253,36 +260,10 @@ namespace Autodesk.BELRETEC.Interop.Land
 	}
 
 	/// <summary>
-	/// The drawing's sites; Item takes the zero-based position.
+	/// The drawing's sites.
 	/// </summary>
-	public class BelretecSitesClass : BelretecSites, IEnumerable<BelretecSite>
+	public class BelretecSitesClass : ComCollection<BelretecSite>, BelretecSites
 	{
-		private readonly List<BelretecSite> _items = new List<BelretecSite>();
-
-		public int Count
-		{
-			get { return _items.Count; }
-		}
-
-		public void Add(BelretecSite site)
-		{
-			_items.Add(site);
-		}
-
-		public BelretecSite Item(object index)
-		{
-			return _items[ComIndex.ToPosition(index)];
-		}
-
-		public IEnumerator<BelretecSite> GetEnumerator()
-		{
-			return _items.GetEnumerator();
-		}
-
-		IEnumerator IEnumerable.GetEnumerator()
-		{
-			return GetEnumerator();
-		}
 	}
 
 	public class BelretecPointClass : BelretecPoint
