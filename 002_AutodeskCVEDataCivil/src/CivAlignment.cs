@@ -175,12 +175,12 @@ namespace Autodesk.CVE.Data.Civil
 			{
 				if (disposing)
 				{
-					Clear(false);
-
 					foreach (var p in _profiles)
 					{
 						p.Dispose();
 					}
+
+					Clear(false);
 				}
 				Disposed = true;
 			}

@@ -4,8 +4,8 @@ namespace Autodesk.CVE.Data.Civil
     using Ignytion.Math.Core;
 
     /// <summary>
-    /// Straight part of a composite entity. After the base fields, the stream holds three points in
-    /// the order MidPoint, PassThroughPoint1, PassThroughPoint2.
+    /// Straight part of a composite entity. After the base fields, the stream holds Direction and
+    /// then three points in the order MidPoint, PassThroughPoint1, PassThroughPoint2.
     /// </summary>
     public class CivAlignmentSubEntityLine : CivAlignmentSubEntity
     {
@@ -38,6 +38,7 @@ namespace Autodesk.CVE.Data.Civil
         {
             base.Read(br);
 
+            Direction = br.ReadDouble();
             // Read and Write must list the points in the same order. Since all three share one
             // type, swapping two would silently exchange them rather than fail.
             MidPoint = IoHelper.ReadVec2D(br);
@@ -49,6 +50,7 @@ namespace Autodesk.CVE.Data.Civil
         {
             base.Write(bw);
 
+            bw.Write(Direction);
             IoHelper.Write(bw, MidPoint);
             IoHelper.Write(bw, PassThroughPoint1);
             IoHelper.Write(bw, PassThroughPoint2);

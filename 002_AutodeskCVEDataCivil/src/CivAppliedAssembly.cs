@@ -177,11 +177,8 @@ namespace Autodesk.CVE.Data.Civil
 
             if (disposing)
             {
-                // Clear(false) empties the links, points and subassemblies lists, so the loops
-                // below run over empty lists and dispose nothing; the children were only cleared,
-                // not disposed.
-                this.Clear(false);
-
+                // The children are disposed before Clear(false) empties the links, points and
+                // subassemblies lists.
                 foreach (var link in this.links)
                 {
                     link.Dispose();
@@ -196,6 +193,8 @@ namespace Autodesk.CVE.Data.Civil
                 {
                     subassembly.Dispose();
                 }
+
+                this.Clear(false);
             }
 
             // The flag is set even when disposing is false, so a finalizer pass also blocks a

@@ -189,10 +189,7 @@ namespace Autodesk.CVE.Data.Civil
 
             if (disposing)
             {
-                // Clear(false) empties links, points and shapes first, so the loops below find
-                // nothing to dispose.
-                this.Clear(false);
-
+                // The children are disposed before Clear(false) empties links, points and shapes.
                 foreach (var link in this.links)
                 {
                     link.Dispose();
@@ -207,6 +204,8 @@ namespace Autodesk.CVE.Data.Civil
                 {
                     shape.Dispose();
                 }
+
+                this.Clear(false);
             }
 
             this.Disposed = true;

@@ -167,13 +167,13 @@ namespace Autodesk.CVE.Data.Civil
 
             if (disposing)
             {
-                // Clear(false) empties the points first, so the loop below disposes nothing.
-                this.Clear(false);
-
+                // The points are disposed before Clear(false) empties their list.
                 foreach (var point in this.points)
                 {
                     point.Dispose();
                 }
+
+                this.Clear(false);
             }
 
             // The flag is set in both paths, so a later Dispose does nothing.

@@ -152,14 +152,13 @@ namespace Autodesk.CVE.Data.Civil
             {
                 if (disposing)
                 {
-                    Clear(false);
-
-                    // Links are disposed after Clear(false), which already emptied _links, so this
-                    // loop runs over an empty list.
+                    // Links are disposed before Clear(false) empties _links.
                     foreach (var link in _links)
                     {
                         link.Dispose();
                     }
+
+                    Clear(false);
                 }
 
                 Disposed = true;

@@ -99,14 +99,13 @@ namespace Autodesk.CVE.Data.Civil
             {
                 if (disposing)
                 {
-                    Clear(false);
-
-                    // This loop runs after Clear(false) has already emptied _baselines, so it
-                    // disposes nothing.
+                    // The baselines are disposed before Clear(false) empties _baselines.
                     foreach (var baseline in _baselines)
                     {
                         baseline.Dispose();
                     }
+
+                    Clear(false);
                 }
 
                 Disposed = true;

@@ -111,11 +111,10 @@ namespace Autodesk.CVE.Data.Civil
 			{
 				if (disposing)
 				{
-					// Maps are cleared first and then disposed, so Dispose on each map runs on an
-					// already emptied map.
-					Clear(false);
+					// Maps are disposed before Clear(false) empties _maps.
 					foreach (CivFeaturelineMap map in _maps)
 						map.Dispose();
+					Clear(false);
 				}
 				Disposed = true;
 			}

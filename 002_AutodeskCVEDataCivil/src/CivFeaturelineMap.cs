@@ -89,11 +89,11 @@ namespace Autodesk.CVE.Data.Civil
 			{
 				if (disposing)
 				{
-					// Featurelines are cleared by Clear and then disposed, in the same way the
+					// Featurelines are disposed before Clear empties the list, in the same way the
 					// collection handles its maps.
-					Clear(false);
 					foreach (CivFeatureline featureline in _featurelines)
 						featureline.Dispose();
+					Clear(false);
 				}
 				Disposed = true;
 			}

@@ -74,8 +74,7 @@ namespace Autodesk.CVE.Data.Civil
             #region Dispose
 
             /// <summary>
-            /// The lists are emptied by Clear(false) before the loops run, so the foreach loops
-            /// here iterate over nothing. Each part has already been cleared, but not disposed.
+            /// Each part is disposed before Clear(false) empties the lists.
             /// </summary>
             protected override void Dispose(bool disposing)
             {
@@ -83,8 +82,6 @@ namespace Autodesk.CVE.Data.Civil
                 {
                     if (disposing)
                     {
-                        Clear(false);
-
                         foreach (CivPipe c in _pipes)
                         {
                             c.Dispose();
@@ -94,6 +91,8 @@ namespace Autodesk.CVE.Data.Civil
                         {
                             c.Dispose();
                         }
+
+                        Clear(false);
                     }
 
                     Disposed = true;

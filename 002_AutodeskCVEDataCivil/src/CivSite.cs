@@ -152,11 +152,11 @@ namespace Autodesk.CVE.Data.Civil
 			{
 				if (disposing)
 				{
-					Clear(false);
 					foreach (CivSiteFeatureline featureline in _featurelines)
 					{
 						featureline.Dispose();
 					}
+					Clear(false);
 				}
 				Disposed = true;
 			}

@@ -112,15 +112,15 @@ namespace Autodesk.CVE.Data.Civil
 
       if (disposing)
       {
-        // Clear runs before the children are disposed, and the base state is torn down only on an
+        // Clear runs after the children are disposed, and the base state is torn down only on an
         // explicit Dispose, not from a finalizer.
-        Clear();
         foreach (var obj in _links)
           obj.Dispose();
         foreach (var obj in _points)
           obj.Dispose();
         foreach (var obj in _shapes)
           obj.Dispose();
+        Clear();
       }
 
       Disposed = true;

@@ -73,10 +73,10 @@ namespace Autodesk.CVE.Data.Civil
 
       if (disposing)
       {
-        // Clear runs before the points are disposed, and this happens only on an explicit Dispose.
-        Clear();
+        // Clear runs after the points are disposed, and this happens only on an explicit Dispose.
         foreach (var obj in _points)
           obj.Dispose();
+        Clear();
       }
 
       Disposed = true;
@@ -94,7 +94,7 @@ namespace Autodesk.CVE.Data.Civil
       foreach (var obj in _points)
         obj.Clear();
       _points.Clear();
-      // The codes list is not emptied here, so it survives Clear.
+      _codes.Clear();
       ClearReconstructedData( initialize );
       ClearProcessData( initialize );
 

@@ -116,10 +116,10 @@ namespace Autodesk.CVE.Data.Civil
       {
         if (disposing)
         {
-          Clear();
-
           foreach (CivSubassemblyLink link in _links)
             link.Dispose();
+
+          Clear();
         }
 
         Disposed = true;

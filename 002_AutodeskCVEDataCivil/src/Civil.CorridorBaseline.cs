@@ -237,8 +237,8 @@ namespace Autodesk.CVE.Data.Civil
         }
 
         /// <summary>
-        /// Clear(false) runs before the regions are disposed. Clear only empties the regions and
-        /// does not remove them from _regions, so they are still there to dispose.
+        /// The regions are disposed before Clear(false) runs, because Clear removes them from
+        /// _regions.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -246,12 +246,12 @@ namespace Autodesk.CVE.Data.Civil
             {
                 if (disposing)
                 {
-                    // Clears this baseline and each region without re-initializing, because the
-                    // object is being torn down.
-                    Clear(false);
-
                     foreach (var region in _regions)
                         region.Dispose();
+
+                    // Clears this baseline without re-initializing, because the object is being
+                    // torn down.
+                    Clear(false);
                 }
                 Disposed = true;
             }
@@ -259,10 +259,10 @@ namespace Autodesk.CVE.Data.Civil
 
         public override void Clear(bool initialize)
         {
-            // Regions are cleared but kept in _regions, so after Clear the list still holds
-            // emptied region objects.
+            // Regions are cleared and then removed from _regions.
             foreach (var region in _regions)
                 region.Clear(initialize);
+            _regions.Clear();
 
             _mainFeaturelines.Clear(initialize);
             _stations.Clear();
@@ -509,9 +509,9 @@ namespace Autodesk.CVE.Data.Civil
             _coordinatesByRegion = new List<IList<int>>(Regions.Count);
             foreach (CivCorridorBaselineRegion region in Regions)
             {
-                // Regions with fewer than two stations are skipped. Entry k of the result can then
-                // belong to a later region than Regions[k].
-                if (region.Stations.Count < 2) continue;
+                // Regions with fewer than two stations get an empty entry, so entry k always
+                // belongs to Regions[k].
+                if (region.Stations.Count < 2) { _coordinatesByRegion.Add(new List<int>()); continue; }
 
                 var coordinateIndices = new List<int>();
                 for (int i = 0; i < Stations.Count; i++)

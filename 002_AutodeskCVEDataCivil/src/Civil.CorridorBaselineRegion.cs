@@ -160,15 +160,15 @@ namespace Autodesk.CVE.Data.Civil
             {
                 if (disposing)
                 {
-                    // Clear(false) only clears the children. It does not dispose them, so the
-                    // loops below still have the objects to dispose.
-                    Clear(false);
-
+                    // The children are disposed before Clear(false), which removes them from
+                    // both lists.
                     foreach (var baseLine in _offsetBaselines)
                         baseLine.Dispose();
 
                     foreach (var assembly in _appliedAssemblies)
                         assembly.Dispose();
+
+                    Clear(false);
                 }
                 Disposed = true;
             }
@@ -181,8 +181,8 @@ namespace Autodesk.CVE.Data.Civil
             foreach (var assembly in _appliedAssemblies)
                 assembly.Clear(initialize);
 
-            // Unlike the baseline, a region removes its children after clearing them. Dispose
-            // therefore finds both lists empty once Clear(false) has run.
+            // Like the baseline, a region removes its children after clearing them, so Dispose
+            // disposes them before Clear(false) runs.
             _offsetBaselines.Clear();
             _appliedAssemblies.Clear();
             _stations.Clear();

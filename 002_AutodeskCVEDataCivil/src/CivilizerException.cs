@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Runtime.Serialization;
 using System.Security;
 using System.Security.Permissions;
@@ -50,7 +51,8 @@ namespace Autodesk.CVE.Data.Civil
                 throw new ArgumentNullException(Localizer.Get("ExceptionErrorArgumentInfoNull"), 
                                                 Localizer.Get("ExceptionErrorSerializationInfoNull"));
             }
-            Initialize();
+            Reason = (CivilizerExceptionReason)info.GetValue("reason", typeof(CivilizerExceptionReason));
+            CallingAssembly = info.GetString("callingAssembly");
         }
 
         /// <summary>
@@ -106,7 +108,7 @@ namespace Autodesk.CVE.Data.Civil
             }
             // Reason is not read back from the serialized info, only taken from the argument.
             Reason = errorReason;
-            Initialize();
+            CallingAssembly = info.GetString("callingAssembly");
         }
 
         /// <summary>
@@ -157,9 +159,9 @@ namespace Autodesk.CVE.Data.Civil
         {
             try
             {
-                // GetCallingAssembly reports the caller of Initialize, so this captures the
-                // exception's own assembly rather than the code that threw it.
-                CallingAssembly = System.Reflection.Assembly.GetCallingAssembly().FullName;
+                // The first frame outside this exception's constructors is the code that created it.
+                CallingAssembly = new System.Diagnostics.StackTrace().GetFrames()
+                    .First(f => !typeof(CivilizerException).IsAssignableFrom(f.GetMethod().DeclaringType)).GetMethod().DeclaringType.Assembly.FullName;
             }
             catch (SecurityException)
             {
@@ -212,9 +214,9 @@ namespace Autodesk.CVE.Data.Civil
         [SecurityPermissionAttribute(SecurityAction.Demand, SerializationFormatter = true)]
         public override void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            // Only the calling assembly is saved; Reason is not written, and the serialization
-            // constructors set it themselves.
+            // The three-argument serialization constructor takes Reason from its argument instead.
             info.AddValue("callingAssembly", CallingAssembly);
+            info.AddValue("reason", Reason);
             base.GetObjectData(info, context);
         }
 

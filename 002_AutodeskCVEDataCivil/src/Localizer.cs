@@ -20,7 +20,7 @@ namespace Autodesk.CVE.Data.Civil
 		#endregion
 
 		/// <summary>
-		/// Returns the text for the given name in the current culture language, if such a text is available. Otherwise, returns the text in the default language.
+		/// Returns the text for the given name in the current UI culture language, if such a text is available. Otherwise, returns the text in the default language.
 		/// </summary>
 		/// <param name="name">Name of the text.</param>
 		/// <returns>The requested text.</returns>
@@ -29,7 +29,7 @@ namespace Autodesk.CVE.Data.Civil
 			// Returns null when the name exists in no culture. The lookup falls back through
 			// parent cultures to the neutral resources. The base name must match the embedded
 			// resource name.
-			return Manager.GetString(name, CultureInfo.CurrentCulture);
+			return Manager.GetString(name, CultureInfo.CurrentUICulture);
 		}
 	}
 }

@@ -143,9 +143,10 @@ namespace Autodesk.CVE.Data.Civil
          if (!File.Exists(fileName))
             return false;
 
+         TextReader textReader = null;
          try
          {
-            TextReader textReader = new StreamReader(ConfigurationFile, Encoding.ASCII, true, 128);
+            textReader = new StreamReader(ConfigurationFile, Encoding.ASCII, true, 128);
             char[] sep = { ';' };
             string line;
             while ((line = textReader.ReadLine()) != null)
@@ -173,6 +174,7 @@ namespace Autodesk.CVE.Data.Civil
          }
          catch
          {
+            if (textReader != null) textReader.Close();
             return false;
          }
 

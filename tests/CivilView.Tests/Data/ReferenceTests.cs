@@ -128,6 +128,7 @@ namespace CivilView.Tests
         region.Stations.Add(range[1]);
         baseline.Regions.Add(region);
       }
+      baseline.Regions.Add(new CivCorridorBaselineRegion { Index = 30, StartStation = 30, EndStation = 40, Parent = baseline });
       var map = new CivFeaturelineMap { Parent = baseline.MainFeaturelines };
       var line = new CivFeatureline { Parent = map };
       foreach (var st in new double[] { 0, 5, 10, 20, 25 }) line.Points.Add(new CivFeaturelinePoint(false, st, new Vec3D(st, 0, 0)));
@@ -135,7 +136,7 @@ namespace CivilView.Tests
 
       line.GeneratePointsByRegion();
 
-      Assert.Equal(new[] { new[] { 0, 1 }, new[] { 1, 2 } }, baseline.CoordinatesByRegion.Select(l => l.ToArray()));
+      Assert.Equal(new[] { new[] { 0, 1 }, new[] { 1, 2 }, new int[0] }, baseline.CoordinatesByRegion.Select(l => l.ToArray()));
       Assert.Equal(new double[] { 0, 5, 10 }, line.PointsByRegion[0].Select(p => p.Station));
       Assert.Equal(new double[] { 10, 20 }, line.PointsByRegion[10].Select(p => p.Station));
     }

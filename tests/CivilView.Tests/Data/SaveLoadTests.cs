@@ -70,7 +70,7 @@ namespace CivilView.Tests
         .Where(t => typeof(CivAlignmentEntity).IsAssignableFrom(t) && t != typeof(CivAlignmentEntity)).ToList();
       foreach (var type in entityTypes)
         alignment.Entities.Add((CivAlignmentEntity)Activator.CreateInstance(type));
-      alignment.Entities[0].SubEntities.Add(new CivAlignmentSubEntityLine());
+      alignment.Entities[0].SubEntities.Add(new CivAlignmentSubEntityLine { Direction = 1.25 });
       alignment.Entities[0].SubEntities.Add(new CivAlignmentSubEntityArc());
       alignment.Entities[0].SubEntities.Add(new CivAlignmentSubEntitySpiral());
       var profile = new CivProfile();
@@ -85,8 +85,48 @@ namespace CivilView.Tests
       Assert.Equal(19, entityTypes.Count);
       Assert.Equal(entityTypes, copy.Entities.Select(e => e.GetType()));
       Assert.Equal(alignment.Entities[0].SubEntities.Select(e => e.GetType()), copy.Entities[0].SubEntities.Select(e => e.GetType()));
+      Assert.Equal(1.25, ((CivAlignmentSubEntityLine)copy.Entities[0].SubEntities[0]).Direction);
       Assert.Equal(profile.Entities.Select(e => e.GetType()), copy.Profiles[0].Entities.Select(e => e.GetType()));
       Assert.Same(copy, copy.Profiles[0].Parent);
+    }
+
+    [Fact]
+    public void ClearedItemsReadAgainHoldOnlyWhatWasRead()
+    {
+      var baseline = new CivCorridorBaseline();
+      baseline.Regions.Add(new CivCorridorBaselineRegion());
+      var link = new CivSubassemblyLink();
+      link.Codes.Add("Top");
+      foreach (CivItem item in new CivItem[] { baseline, link })
+        using (var ms = new MemoryStream())
+        {
+          var bw = new BinaryWriter(ms);
+          item.Write(bw);
+          bw.Flush();
+          item.Clear();
+          ms.Position = 0;
+          item.Read(new BinaryReader(ms), new ExportParameters(), null);
+        }
+
+      Assert.Single(baseline.Regions);
+      Assert.Equal(new[] { "Top" }, link.Codes);
+    }
+
+    [Fact]
+    public void DisposingAnItemDisposesItsChildren()
+    {
+      var baseline = new CivCorridorBaseline();
+      var region = new CivCorridorBaselineRegion();
+      var offset = new CivCorridorOffsetBaseline();
+      var applied = new CivAppliedAssembly();
+      region.OffsetBaselines.Add(offset);
+      region.AppliedAssemblies.Add(applied);
+      baseline.Regions.Add(region);
+      var disposed = typeof(CivItem).GetField("Disposed", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+
+      baseline.Dispose();
+
+      Assert.All(new CivItem[] { baseline, region, offset, applied }, item => Assert.True((bool)disposed.GetValue(item)));
     }
 
     [Fact]

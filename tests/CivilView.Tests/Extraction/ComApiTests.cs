@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using Autodesk.Civil.CivilView;
 using Autodesk.CVE.Data.Civil;
 using Ignytion.Math.Core;
@@ -48,6 +50,15 @@ namespace CivilView.Tests.Extraction
 			Assert.Equal(BindingFailedMessage, ex.Message);
 			Assert.NotNull(ex.InnerException);
 			Assert.Empty(site.Featurelines);
+			Assert.Equal(typeof(ComApi).Assembly.FullName, ex.CallingAssembly);
+			using (var ms = new MemoryStream())
+			{
+				var formatter = new BinaryFormatter();
+				formatter.Serialize(ms, ex);
+				ms.Position = 0;
+				var copy = (CivilizerException)formatter.Deserialize(ms);
+				Assert.Equal(new object[] { ex.Reason, ex.CallingAssembly }, new object[] { copy.Reason, copy.CallingAssembly });
+			}
 		}
 
 		/// <summary>
