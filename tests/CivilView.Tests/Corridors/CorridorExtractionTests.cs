@@ -103,7 +103,7 @@ namespace CivilView.Tests.Corridors
 			var baseline = new Baseline
 			{
 				AlignmentId = main.ObjectId, CorridorId = cid, ProfileId = new Profile { Handle = new Handle(0xB1) }.ObjectId, StartStation = 0, EndStation = 100,
-				BaselineType = CorridorBaselineType.Corridor, Stations = { 75, 0, 50, 25 }, BaselineRegions = { region1, region2 }
+				BaselineType = CorridorBaselineType.Corridor, Stations = { 75, 0, 50, 25 }, BaselineRegions = { region1, region2 }, NeedsProcessing = true
 			};
 			var second = new Baseline { AlignmentId = main.ObjectId };
 			second.BaselineRegions.Add(new BaselineRegion { AppliedAssemblies = { new AppliedAssembly() } });
@@ -132,6 +132,7 @@ namespace CivilView.Tests.Corridors
 			Assert.Same(civCorridor, civBaseline.Parent);
 			Assert.Equal(new[] { 0xA1L, 0xC0, 0xB1 }, new[] { civBaseline.AlignmentHandle, civBaseline.CorridorHandle, civBaseline.ProfileHandle });
 			Assert.Equal(CivCorridorBaselineType.Corridor, civBaseline.BaselineType);
+			Assert.Equal(new[] { false, true }, new[] { civBaseline.IsProcessed, civRegion.IsProcessed });
 			Assert.Equal(new[] { 0.0, 25, 50, 75 }, civBaseline.Stations);
 			Assert.Equal(new[] { 1100.0, 1125, 1150, 1175 }, civBaseline.Coordinates.Select(p => p.X));
 			Assert.All(civBaseline.Coordinates, p => Assert.Equal(new[] { 2200.0, 0 }, new[] { p.Y, p.Z }));

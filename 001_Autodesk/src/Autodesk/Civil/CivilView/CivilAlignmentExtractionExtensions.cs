@@ -474,9 +474,8 @@ namespace Autodesk.Civil.CivilView
 
                                 alnSubSubEnt = new CivAlignmentSubEntityArc();
 
-                                // A zero-length sub-entity is still added, with default stations
-                                // and no detail. Its default StartStation and EndStation still
-                                // reach the sampling loops in Extract.
+                                // A zero-length sub-entity is still added, with its stations
+                                // but no detail.
                                 if (iSubEnt.Length != 0)
                                 {
                                     AlignmentSubEntityArc alnSubArc = iSubEnt as AlignmentSubEntityArc;
@@ -539,13 +538,14 @@ namespace Autodesk.Civil.CivilView
 
                         alnSubEnt.SubEntities.Add(alnSubSubEnt);
 
-                        // Stations and points are copied only for sub-entities with length. Curve
-                        // group indexes are also gated by the sub-entity data setting, and each
-                        // read is guarded on its own.
+                        // Stations are copied for every sub-entity, as the sampling loops in Extract
+                        // read them; points only for sub-entities with length. Curve group indexes
+                        // are also gated by the sub-entity data setting, and each read is guarded
+                        // on its own.
+                        alnSubSubEnt.StartStation = iSubEnt.StartStation;
+                        alnSubSubEnt.EndStation = iSubEnt.EndStation;
                         if (iSubEnt.Length != 0)
                         {
-                            alnSubSubEnt.StartStation = iSubEnt.StartStation;
-                            alnSubSubEnt.EndStation = iSubEnt.EndStation;
                             alnSubSubEnt.Length = iSubEnt.Length;
 
                             alnSubSubEnt.StartPoint = new Vec2D(iSubEnt.StartPoint.X, iSubEnt.StartPoint.Y);

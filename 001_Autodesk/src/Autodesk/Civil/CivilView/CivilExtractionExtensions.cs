@@ -786,7 +786,7 @@ namespace Autodesk.Civil.CivilView
             civObj.Parent = parent;
             civObj.Parameters = parameters;
 
-            civObj.IsProcessed = obj.NeedsProcessing;
+            civObj.IsProcessed = !obj.NeedsProcessing;
             civObj.AlignmentHandle = obj.AlignmentId.Handle.Value;
             civObj.CorridorHandle = obj.CorridorId.Handle.Value;
             civObj.ProfileHandle = obj.ProfileId.Handle.Value;
@@ -899,7 +899,7 @@ namespace Autodesk.Civil.CivilView
             civObj.Parent = parent;
             civObj.Parameters = parameters;
 
-            civObj.IsProcessed = obj.NeedsProcessing;
+            civObj.IsProcessed = !obj.NeedsProcessing;
             civObj.AssemblyHandle = obj.AssemblyId.Handle.Value;
             civObj.CorridorHandle = obj.CorridorId.Handle.Value;
             civObj.StartStation = obj.StartStation;

@@ -15,7 +15,7 @@ namespace Autodesk.Civil.CivilView
         private static readonly ResourceManager Manager = new ResourceManager("Autodesk.Civil.CivilView.Resources.Global", Assembly.GetExecutingAssembly());
 
         /// <summary>
-        /// Get the text for the given resource key in the current culture
+        /// Get the text for the given resource key in the current UI culture
         /// </summary>
         /// <param name="name">Name of the resx key</param>
         /// <returns>localized text</returns>
@@ -23,7 +23,7 @@ namespace Autodesk.Civil.CivilView
         {
             // Falls back to the neutral culture when no localized entry exists, and returns null
             // for an unknown key.
-            return Manager.GetString(name, CultureInfo.CurrentCulture);
+            return Manager.GetString(name, CultureInfo.CurrentUICulture);
         }
     }
 }
