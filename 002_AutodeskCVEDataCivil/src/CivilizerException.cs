@@ -160,8 +160,8 @@ namespace Autodesk.CVE.Data.Civil
             try
             {
                 // The first frame outside this exception's constructors is the code that created it.
-                CallingAssembly = new System.Diagnostics.StackTrace().GetFrames()
-                    .First(f => !typeof(CivilizerException).IsAssignableFrom(f.GetMethod().DeclaringType)).GetMethod().DeclaringType.Assembly.FullName;
+                CallingAssembly = new System.Diagnostics.StackTrace().GetFrames().Select(f => f.GetMethod().DeclaringType)
+                    .First(t => !typeof(CivilizerException).IsAssignableFrom(t)).Assembly.FullName;
             }
             catch (SecurityException)
             {
