@@ -445,16 +445,16 @@ namespace Autodesk.CVE.Data.Civil
             this.linkPointPairsByCode.Clear();
 
             ProcessHelper.GenerateLinksByCode(
-                (IList<CivCalcLink>)this.links,
-                (IDictionary<string, IList<CivCalcLink>>)this.linksByCode);
+                this.links,
+                this.linksByCode);
             ProcessHelper.GeneratePointsByCode(
-                (IList<CivCalcPoint>)this.points,
-                (IDictionary<string, IList<CivCalcPoint>>)this.pointsByCode);
+                this.points,
+                this.pointsByCode);
             // Pairs are derived from linksByCode, so this call must come after
             // GenerateLinksByCode.
             ProcessHelper.GenerateLinkPointPairsByCode(
-                (IDictionary<string, IList<CivCalcLink>>)this.linksByCode,
-                (IDictionary<string, IList<CalcLinkPointPair>>)this.linkPointPairsByCode);
+                this.linksByCode,
+                this.linkPointPairsByCode);
 
             // Each subassembly keeps its own lookups; this assembly's tables cover only its own
             // links and points.
@@ -477,18 +477,14 @@ namespace Autodesk.CVE.Data.Civil
 
             if (!this.linksByCode.ContainsKey(key))
             {
-                var newList = new List<CivCalcLink>();
-
                 // A missing code returns a new empty list each time, so adding to it never changes
                 // the lookup.
-                return newList;
+                return new List<CivCalcLink>();
             }
-
-            var list = this.linksByCode[key];
 
             // A found code returns the stored list itself, so changes to it alter the lookup until
             // the next rebuild.
-            return list;
+            return this.linksByCode[key];
         }
 
         /// <summary>
@@ -504,14 +500,10 @@ namespace Autodesk.CVE.Data.Civil
 
             if (!this.pointsByCode.ContainsKey(key))
             {
-                var newList = new List<CivCalcPoint>();
-
-                return newList;
+                return new List<CivCalcPoint>();
             }
 
-            var list = this.pointsByCode[key];
-
-            return list;
+            return this.pointsByCode[key];
         }
 
         /// <summary>
@@ -527,14 +519,10 @@ namespace Autodesk.CVE.Data.Civil
 
             if (!this.linkPointPairsByCode.ContainsKey(key))
             {
-                var newList = new List<CalcLinkPointPair>();
-
-                return newList;
+                return new List<CalcLinkPointPair>();
             }
 
-            var list = this.linkPointPairsByCode[key];
-
-            return list;
+            return this.linkPointPairsByCode[key];
         }
 
         #endregion Methods

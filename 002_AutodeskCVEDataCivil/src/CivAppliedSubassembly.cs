@@ -457,15 +457,15 @@ namespace Autodesk.CVE.Data.Civil
             this.linkPointPairsByCode.Clear();
 
             ProcessHelper.GenerateLinksByCode(
-                (IList<CivCalcLink>)this.links,
-                (IDictionary<string, IList<CivCalcLink>>)this.linksByCode);
+                this.links,
+                this.linksByCode);
             ProcessHelper.GeneratePointsByCode(
-                (IList<CivCalcPoint>)this.points,
-                (IDictionary<string, IList<CivCalcPoint>>)this.pointsByCode);
+                this.points,
+                this.pointsByCode);
             // Pairs come from linksByCode and so must follow GenerateLinksByCode.
             ProcessHelper.GenerateLinkPointPairsByCode(
-                (IDictionary<string, IList<CivCalcLink>>)this.linksByCode,
-                (IDictionary<string, IList<CalcLinkPointPair>>)this.linkPointPairsByCode);
+                this.linksByCode,
+                this.linkPointPairsByCode);
 
             // Shapes build their own lookups; these tables hold only this subassembly's links and
             // points.
@@ -487,16 +487,12 @@ namespace Autodesk.CVE.Data.Civil
 
             if (!this.linksByCode.ContainsKey(key))
             {
-                var newList = new List<CivCalcLink>();
-
                 // Missing codes get a new empty list, so edits to it are lost.
-                return newList;
+                return new List<CivCalcLink>();
             }
 
-            var list = this.linksByCode[key];
-
             // The stored list is returned as is, so callers share it with the lookup.
-            return list;
+            return this.linksByCode[key];
         }
 
         /// <summary>
@@ -510,14 +506,10 @@ namespace Autodesk.CVE.Data.Civil
 
             if (!this.pointsByCode.ContainsKey(key))
             {
-                var newList = new List<CivCalcPoint>();
-
-                return newList;
+                return new List<CivCalcPoint>();
             }
 
-            var list = this.pointsByCode[key];
-
-            return list;
+            return this.pointsByCode[key];
         }
 
         /// <summary>
@@ -532,14 +524,10 @@ namespace Autodesk.CVE.Data.Civil
 
             if (!this.linkPointPairsByCode.ContainsKey(key))
             {
-                var newList = new List<CalcLinkPointPair>();
-
-                return newList;
+                return new List<CalcLinkPointPair>();
             }
 
-            var list = this.linkPointPairsByCode[key];
-
-            return list;
+            return this.linkPointPairsByCode[key];
         }
 
         #endregion Methods

@@ -203,7 +203,7 @@ namespace Autodesk.CVE.Data.Civil
 			CodeSetStyleName = IoHelper.ReadString(br);
 
 			// This is read after CodeSetStyleName, in the same order Write uses.
-			IoHelper.Read(br, (ICollection<string>)OffsetBaselineNames);
+			IoHelper.Read(br, OffsetBaselineNames);
 		}
 		/// <summary>
 		/// Write  item.
@@ -215,7 +215,7 @@ namespace Autodesk.CVE.Data.Civil
 
 			IoHelper.Write(bw, CodeSetStyleName);
 
-			IoHelper.Write(bw, (ICollection<string>)OffsetBaselineNames);
+			IoHelper.Write(bw, OffsetBaselineNames);
 		}
 		/// <summary>
 		/// Interpret element as string.

@@ -282,8 +282,7 @@ namespace Autodesk.CVE.Data.Civil
         /// </summary>
         public bool HasCode(string code)
         {
-            var ret = _codes.Any(c => String.Compare(c, code, CultureInfo.InvariantCulture, CompareOptions.OrdinalIgnoreCase) == 0);
-            return ret;
+            return _codes.Any(c => String.Compare(c, code, CultureInfo.InvariantCulture, CompareOptions.OrdinalIgnoreCase) == 0);
         }
     }
 }

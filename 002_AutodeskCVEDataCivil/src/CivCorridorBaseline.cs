@@ -337,10 +337,9 @@ namespace Autodesk.CVE.Data.Civil
 
             ProfileName = IoHelper.ReadString(br);
 
-            var type = IoHelper.ReadString(br);
             // The type is stored as its enum name, not a number. Renaming an enum member breaks
             // existing files, and an unknown name makes Enum.Parse throw.
-            BaselineType = (CivCorridorBaselineType)System.Enum.Parse(typeof(CivCorridorBaselineType), type);
+            BaselineType = (CivCorridorBaselineType)System.Enum.Parse(typeof(CivCorridorBaselineType), IoHelper.ReadString(br));
 
             IoHelper.Read(br, _stations);
             IoHelper.Read(br, _assemblyHandles);

@@ -89,9 +89,8 @@ namespace Autodesk.CVE.Data.Civil
 			Description = IoHelper.ReadString(br);
 			Station = br.ReadDouble();
 
-			// The cast chooses the collection overload of IoHelper.Read. The vertex list is passed
-			// in and filled in place.
-			IoHelper.Read(br, (ICollection<Vec3D>)_vertices);
+			// The vertex list is passed in and filled in place.
+			IoHelper.Read(br, _vertices);
 		}
 		/// <summary>
 		/// Write.
@@ -105,7 +104,7 @@ namespace Autodesk.CVE.Data.Civil
 			IoHelper.Write(bw, Description);
 			bw.Write(Station);
 
-			IoHelper.Write(bw, (ICollection<Vec3D>)_vertices);
+			IoHelper.Write(bw, _vertices);
 		}
 		#endregion
 	}

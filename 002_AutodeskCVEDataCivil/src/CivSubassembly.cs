@@ -655,8 +655,7 @@ namespace Autodesk.CVE.Data.Civil
       {
         // When nothing matches, this returns a new empty list each time, so adding to it does not
         // change the lookup. A match returns the stored list itself.
-        IList<CivSubassemblyLink> list0 = new List<CivSubassemblyLink>();
-        return list0;
+        return new List<CivSubassemblyLink>();
       }
       return _linksByCode[uCode];
     }
@@ -673,8 +672,7 @@ namespace Autodesk.CVE.Data.Civil
       var uCode = code.ToUpperInvariant();
       if (!_pointsByCode.ContainsKey( uCode ))
       {
-        IList<CivSubassemblyPoint> list0 = new List<CivSubassemblyPoint>();
-        return list0;
+        return new List<CivSubassemblyPoint>();
       }
       return _pointsByCode[uCode];
     }
@@ -691,8 +689,7 @@ namespace Autodesk.CVE.Data.Civil
       var uCode = code.ToUpperInvariant();
       if (!_linkPointPairsByCode.ContainsKey( uCode ))
       {
-        IList<SubassemblyLinkPointPair> list0 = new List<SubassemblyLinkPointPair>();
-        return list0;
+        return new List<SubassemblyLinkPointPair>();
       }
       return _linkPointPairsByCode[uCode];
     }

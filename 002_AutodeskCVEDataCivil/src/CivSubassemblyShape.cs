@@ -248,8 +248,7 @@ namespace Autodesk.CVE.Data.Civil
       string codeUpper = code.ToUpperInvariant();
       if (!_linksByCode.ContainsKey(codeUpper))
       {
-        var emptyLinks = new List<CivSubassemblyLink>();
-        return emptyLinks;
+        return new List<CivSubassemblyLink>();
       }
       else
         return _linksByCode[codeUpper];
@@ -264,8 +263,7 @@ namespace Autodesk.CVE.Data.Civil
       string codeUpper = code.ToUpperInvariant();
       if (!_linkPointPairsByCode.ContainsKey(codeUpper))
       {
-        var emptyLinkPointPairs = new List<SubassemblyLinkPointPair>();
-        return emptyLinkPointPairs;
+        return new List<SubassemblyLinkPointPair>();
       }
       else
         return _linkPointPairsByCode[codeUpper];
