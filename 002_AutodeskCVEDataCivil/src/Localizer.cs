@@ -14,7 +14,7 @@ namespace Autodesk.CVE.Data.Civil
 		/// <summary>
 		/// Manager for the localized resources.
 		/// </summary>
-		private static readonly ResourceManager Manager = new ResourceManager("Autodesk.CVE.Data.Civil.Resources.Global",
+		private static readonly ResourceManager Manager = new ResourceManager(AssemblyRef.BaseResourceName + ".Global",
 			Assembly.GetExecutingAssembly());
 
 		#endregion

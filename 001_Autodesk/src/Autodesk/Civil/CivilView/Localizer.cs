@@ -12,7 +12,7 @@ namespace Autodesk.Civil.CivilView
         /// <summary>
         /// The base name must match the embedded Global.resx resource name in this assembly.
         /// </summary>
-        private static readonly ResourceManager Manager = new ResourceManager("Autodesk.Civil.CivilView.Resources.Global", Assembly.GetExecutingAssembly());
+        private static readonly ResourceManager Manager = new ResourceManager(AssemblyRef.BaseResourceName + ".Global", Assembly.GetExecutingAssembly());
 
         /// <summary>
         /// Get the text for the given resource key in the current UI culture
