@@ -538,23 +538,23 @@ namespace Autodesk.CVE.Data.Civil
 			}
 			if (_entities.Count > 0)
 			{
-				var jdx = 0;
+				var index = 0;
 				foreach (var e in _entities)
 				{
-					sb.AppendFormat("\n--- Entity (index {0} - this is not the ID!) ---\n", jdx);
+					sb.AppendFormat("\n--- Entity (index {0} - this is not the ID!) ---\n", index);
 					sb.Append(e.AsText());
-					jdx++;
+					index++;
 				}
 			}
 			if (_stationSamples.Count > 0)
 			{
 				sb.Append("\n--- Station Samples ---\n");
-				var jdx = 0;
+				var index = 0;
 				foreach (var s in _stationSamples)
 				{
-					sb.AppendFormat("[{0}]\n", jdx);
+					sb.AppendFormat("[{0}]\n", index);
 					sb.Append(s.AsText());
-					jdx++;
+					index++;
 				}
 			}
 

@@ -163,12 +163,12 @@ namespace Autodesk.CVE.Data.Civil
 		{
 			var sb = new StringBuilder();
 
-			var jdx = 0;
+			var index = 0;
 			foreach (var sub in _subEntities)
 			{
-				sb.AppendFormat("\n   --- SubEntity {0} ---\n", jdx);
+				sb.AppendFormat("\n   --- SubEntity {0} ---\n", index);
 				sb.Append(sub.AsText());
-				jdx++;
+				index++;
 			}
 
 			return sb.ToString();

@@ -368,8 +368,8 @@ namespace Autodesk.CVE.Data.Civil
             // True when any requested code equals any stored code, ignoring case; an empty list
             // gives false and a null list throws.
             return codes.SelectMany(code => this.codes, (code, c) => new { code, c })
-                      .Where(@t => string.Compare(@t.c, @t.code, CultureInfo.InvariantCulture, CompareOptions.OrdinalIgnoreCase) == 0)
-                      .Select(@t => @t.code)
+                      .Where(pair => string.Compare(pair.c, pair.code, CultureInfo.InvariantCulture, CompareOptions.OrdinalIgnoreCase) == 0)
+                      .Select(pair => pair.code)
                       .Any();
         }
 

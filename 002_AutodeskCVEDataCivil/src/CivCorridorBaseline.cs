@@ -351,8 +351,8 @@ namespace Autodesk.CVE.Data.Civil
 
             // The region count is written before the regions, and each region reads its own nested
             // data.
-            int c = br.ReadInt32();
-            for (int i = 0; i < c; i++)
+            int count = br.ReadInt32();
+            for (int i = 0; i < count; i++)
             {
                 var region = new CivCorridorBaselineRegion();
                 region.Read(br, parameters, this);
@@ -545,8 +545,8 @@ namespace Autodesk.CVE.Data.Civil
                 return null;
             }
 
-            VesperShape s = new VesperShape();
-            s.Name = corridor.Head.Name + ",BL" + Index.ToString();
+            VesperShape shape = new VesperShape();
+            shape.Name = corridor.Head.Name + ",BL" + Index.ToString();
             bool isClosed = IsClosed;
             int takeCount = _coordinates.Count;
             if (isClosed)
@@ -561,7 +561,7 @@ namespace Autodesk.CVE.Data.Civil
             {
                 spline.Knots.Add(new VesperSplineKnot(_coordinates[i]));
             }
-            s.Splines.Add(spline);
+            shape.Splines.Add(spline);
             
             string alignmentName = string.Empty;
             // Looks the alignment up by handle instead of using the Alignment property, so this
@@ -573,8 +573,8 @@ namespace Autodesk.CVE.Data.Civil
             {
                 alignmentName = alignment.Head.Name;
             }
-            VesperTagCivil3DCorridorBaseLine t = new VesperTagCivil3DCorridorBaseLine(
-                s.TotalKnotCount,
+            VesperTagCivil3DCorridorBaseLine baselineTag = new VesperTagCivil3DCorridorBaseLine(
+                shape.TotalKnotCount,
                 0,
                 Index,
                 -1,
@@ -593,7 +593,7 @@ namespace Autodesk.CVE.Data.Civil
                 StartStation,
                 EndStation);
 
-            s.AddElement(t);
+            shape.AddElement(baselineTag);
 
             foreach (CivCorridorBaselineRegion region in _regions)
             {
@@ -605,7 +605,7 @@ namespace Autodesk.CVE.Data.Civil
                     assemblyName = assembly.Head.Name;
                 }
 
-                VesperTagCivil3DCorridorRegion r = new VesperTagCivil3DCorridorRegion(
+                VesperTagCivil3DCorridorRegion regionTag = new VesperTagCivil3DCorridorRegion(
                     region.Index,
                     region.AppliedAssemblies.Count,
                     region.Head.Name,
@@ -613,9 +613,9 @@ namespace Autodesk.CVE.Data.Civil
                     assemblyName,
                     region.StartStation,
                     region.EndStation);
-                t.AddElement(r);
+                baselineTag.AddElement(regionTag);
             }
-            return s;
+            return shape;
         }
     }
 }

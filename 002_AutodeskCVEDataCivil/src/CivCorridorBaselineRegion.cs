@@ -162,8 +162,8 @@ namespace Autodesk.CVE.Data.Civil
                 {
                     // The children are disposed before Clear(false), which removes them from
                     // both lists.
-                    foreach (var baseLine in _offsetBaselines)
-                        baseLine.Dispose();
+                    foreach (var offsetBaseline in _offsetBaselines)
+                        offsetBaseline.Dispose();
 
                     foreach (var assembly in _appliedAssemblies)
                         assembly.Dispose();
@@ -176,8 +176,8 @@ namespace Autodesk.CVE.Data.Civil
 
         public override void Clear(bool initialize)
         {
-            foreach (var baseLine in _offsetBaselines)
-                baseLine.Clear(initialize);
+            foreach (var offsetBaseline in _offsetBaselines)
+                offsetBaseline.Clear(initialize);
             foreach (var assembly in _appliedAssemblies)
                 assembly.Clear(initialize);
 
@@ -201,8 +201,8 @@ namespace Autodesk.CVE.Data.Civil
 
         public override void ClearReconstructedData(bool initialize)
         {
-            foreach (var baseLine in _offsetBaselines)
-                baseLine.ClearReconstructedData(initialize);
+            foreach (var offsetBaseline in _offsetBaselines)
+                offsetBaseline.ClearReconstructedData(initialize);
             foreach (var assembly in _appliedAssemblies)
                 assembly.ClearReconstructedData(initialize);
 
@@ -216,8 +216,8 @@ namespace Autodesk.CVE.Data.Civil
 
         public override void ClearProcessData(bool initialize)
         {
-            foreach (var baseLine in _offsetBaselines)
-                baseLine.ClearProcessData(initialize);
+            foreach (var offsetBaseline in _offsetBaselines)
+                offsetBaseline.ClearProcessData(initialize);
 
             foreach (var assembly in _appliedAssemblies)
                 assembly.ClearProcessData(initialize);
@@ -253,20 +253,20 @@ namespace Autodesk.CVE.Data.Civil
 
             // Offset baselines are read before applied assemblies, each list preceded by its Int32
             // count.
-            int c = br.ReadInt32();
-            for (int i = 0; i < c; i++)
+            int count = br.ReadInt32();
+            for (int i = 0; i < count; i++)
             {
-                var baseLine = new CivCorridorOffsetBaseline();
-                baseLine.Read(br, parameters, this);
-                _offsetBaselines.Add(baseLine);
+                var offsetBaseline = new CivCorridorOffsetBaseline();
+                offsetBaseline.Read(br, parameters, this);
+                _offsetBaselines.Add(offsetBaseline);
             }
 
-            c = br.ReadInt32();
-            for (int i = 0; i < c; i++)
+            count = br.ReadInt32();
+            for (int i = 0; i < count; i++)
             {
-                var baseLine = new CivAppliedAssembly();
-                baseLine.Read(br, parameters, this);
-                _appliedAssemblies.Add(baseLine);
+                var appliedAssembly = new CivAppliedAssembly();
+                appliedAssembly.Read(br, parameters, this);
+                _appliedAssemblies.Add(appliedAssembly);
             }
         }
 
@@ -284,15 +284,15 @@ namespace Autodesk.CVE.Data.Civil
             IoHelper.Write(bw, _additionalStations);
 
             bw.Write(_offsetBaselines.Count);
-            foreach (var baseLine in _offsetBaselines)
+            foreach (var offsetBaseline in _offsetBaselines)
             {
-                baseLine.Write(bw);
+                offsetBaseline.Write(bw);
             }
 
             bw.Write(_appliedAssemblies.Count);
-            foreach (var baseLine in _appliedAssemblies)
+            foreach (var appliedAssembly in _appliedAssemblies)
             {
-                baseLine.Write(bw);
+                appliedAssembly.Write(bw);
             }
         }
 
@@ -311,9 +311,9 @@ namespace Autodesk.CVE.Data.Civil
             }
 
             Boundary = new Boundary();
-            foreach (CivCorridorOffsetBaseline subBaseLine in _offsetBaselines)
+            foreach (CivCorridorOffsetBaseline offsetBaseline in _offsetBaselines)
             {
-                Boundary.Apply(subBaseLine.ComputeBoundary());
+                Boundary.Apply(offsetBaseline.ComputeBoundary());
             }
 
             return Boundary;

@@ -279,10 +279,10 @@ namespace Autodesk.CVE.Data.Civil
 
 			// Writes the pair count first so Read knows how many key/value doubles follow.
 			bw.Write(_stationOnMain.Count);
-			foreach (KeyValuePair<Double, Double> file in _stationOnMain)
+			foreach (KeyValuePair<Double, Double> station in _stationOnMain)
 			{
-				bw.Write(file.Key);
-				bw.Write(file.Value);
+				bw.Write(station.Key);
+				bw.Write(station.Value);
 			}
 		}
 
@@ -357,13 +357,13 @@ namespace Autodesk.CVE.Data.Civil
 		{
 			// Lookup is by handle as a string; a missing or wrong-typed item leaves the previous
 			// reference in place rather than clearing it.
-			CivItem temp = Root.Parameters.LookupTable.GetByHandle(AlignmentHandle.ToString());
-			if (temp != null)
-				Alignment = temp as CivAlignment;
+			CivItem item = Root.Parameters.LookupTable.GetByHandle(AlignmentHandle.ToString());
+			if (item != null)
+				Alignment = item as CivAlignment;
 
-			temp = Root.Parameters.LookupTable.GetByHandle(CorridorHandle.ToString());
-			if (temp != null)
-				Corridor = temp as CivCorridor;
+			item = Root.Parameters.LookupTable.GetByHandle(CorridorHandle.ToString());
+			if (item != null)
+				Corridor = item as CivCorridor;
 
 			// Featurelines are linked before their process data, since ReconstructProcessData only
 			// records parents and relies on nothing else.
@@ -437,8 +437,8 @@ namespace Autodesk.CVE.Data.Civil
 			if (alignment != null)
 				alignmentName = alignment.Head.Name;
 
-			VesperTagCivil3DCorridorBaseLine obl = new VesperTagCivil3DCorridorBaseLine(shape.TotalKnotCount, 1, baseline.Index, Index, region.Index, 0, String.Empty, String.Empty, alignmentName, ProfileName, corridor.Head.UniqueHandle, corridor.Head.Name, corridor.Head.LayerName, Root.Parameters.LinkCodesAsDelimitedString, String.Empty, 0, StartStation, EndStation);
-			shape.AddElement(obl);
+			VesperTagCivil3DCorridorBaseLine tag = new VesperTagCivil3DCorridorBaseLine(shape.TotalKnotCount, 1, baseline.Index, Index, region.Index, 0, String.Empty, String.Empty, alignmentName, ProfileName, corridor.Head.UniqueHandle, corridor.Head.Name, corridor.Head.LayerName, Root.Parameters.LinkCodesAsDelimitedString, String.Empty, 0, StartStation, EndStation);
+			shape.AddElement(tag);
 
 			// Return shape
 			return shape;

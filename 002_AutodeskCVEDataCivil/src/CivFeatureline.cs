@@ -267,11 +267,11 @@ namespace Autodesk.CVE.Data.Civil
 			}
 			if (_pointsByRegion.Count > 0)
 			{
-				foreach(KeyValuePair<Int32, IList<CivFeaturelinePoint>> list in _pointsByRegion)
+				foreach(KeyValuePair<Int32, IList<CivFeaturelinePoint>> regionPoints in _pointsByRegion)
 				{
-					text.AppendFormat("\n--- Points By Region for Region {0} ---\n", list.Key);
-					for (Int32 i = 0; i < list.Value.Count; i++)
-						text.AppendFormat("[{0}] {1}, {2}, {3}\n", i, list.Value[i].Station, list.Value[i].IsBreak, list.Value[i].Coordinate);
+					text.AppendFormat("\n--- Points By Region for Region {0} ---\n", regionPoints.Key);
+					for (Int32 i = 0; i < regionPoints.Value.Count; i++)
+						text.AppendFormat("[{0}] {1}, {2}, {3}\n", i, regionPoints.Value[i].Station, regionPoints.Value[i].IsBreak, regionPoints.Value[i].Coordinate);
 				}
 			}
 			return text.ToString();
@@ -286,9 +286,9 @@ namespace Autodesk.CVE.Data.Civil
 			/// <param name="table"></param>
 			public void Reconstruct(CivItemLookupTable table)
 			{
-				CivItem temp = table.GetByHandle(CorridorHandle.ToString());
-				if (temp != null)
-					Corridor = temp as CivCorridor;
+				CivItem item = table.GetByHandle(CorridorHandle.ToString());
+				if (item != null)
+					Corridor = item as CivCorridor;
 			}
 		
 		#endregion

@@ -272,13 +272,13 @@ namespace Autodesk.CVE.Data.Civil
 		/// <param name="table"></param>
 		public void Reconstruct(CivItemLookupTable table)
 		{
-			CivItem temp = table.GetByHandle(OffsetAlignmentHandle.ToString());
-			if (temp != null)
-				OffsetAlignment = temp as CivAlignment;
+			CivItem item = table.GetByHandle(OffsetAlignmentHandle.ToString());
+			if (item != null)
+				OffsetAlignment = item as CivAlignment;
 
-			temp = table.GetByHandle(CorridorHandle.ToString());
-			if (temp != null)
-				Corridor = temp as CivCorridor;
+			item = table.GetByHandle(CorridorHandle.ToString());
+			if (item != null)
+				Corridor = item as CivCorridor;
 
 			foreach (CivFeaturelineMap map in _maps)
 				map.Reconstruct(table);

@@ -245,9 +245,9 @@ namespace Autodesk.CVE.Data.Civil
 		{
 			// A failed corridor lookup leaves Corridor unchanged, but featurelines are still
 			// reconstructed.
-			CivItem temp = table.GetByHandle(CorridorHandle.ToString());
-			if (temp != null)
-				Corridor = temp as CivCorridor;
+			CivItem item = table.GetByHandle(CorridorHandle.ToString());
+			if (item != null)
+				Corridor = item as CivCorridor;
 
 			foreach (CivFeatureline featureline in _featurelines)
 				featureline.Reconstruct(table);

@@ -42,20 +42,20 @@ namespace Autodesk.CVE.Data.Civil
       stringBuilder.AppendFormat("Head Layer Name   : {0}\n", _head.LayerName);
       stringBuilder.AppendFormat("Head Handle       : {0}\n", _head.UniqueHandle);
 
-      var b = Boundary;
+      var boundary = Boundary;
       // Casting to object forces a reference null check, bypassing any equality operator Boundary
       // may define.
-      if ((object)b == null)
+      if ((object)boundary == null)
         stringBuilder.Append("Boundary          : null\n");
-      else if (b.IsMinMax)
-        stringBuilder.AppendFormat("Boundary IsMinMax : {0}\n", b.IsMinMax);
+      else if (boundary.IsMinMax)
+        stringBuilder.AppendFormat("Boundary IsMinMax : {0}\n", boundary.IsMinMax);
       else
       {
-        stringBuilder.AppendFormat("Boundary Min      : {0}\n", b.MinVec3D);
-        stringBuilder.AppendFormat("Boundary Max      : {0}\n", b.MaxVec3D);
-        stringBuilder.AppendFormat("Boundary Mid      : {0}\n", b.MidVec3D);
+        stringBuilder.AppendFormat("Boundary Min      : {0}\n", boundary.MinVec3D);
+        stringBuilder.AppendFormat("Boundary Max      : {0}\n", boundary.MaxVec3D);
+        stringBuilder.AppendFormat("Boundary Mid      : {0}\n", boundary.MidVec3D);
         // Sizes are printed per axis in X, Y, Z order.
-        stringBuilder.AppendFormat("Boundary Size     : ({0}, {1}, {2})\n", b.SizeX, b.SizeY, b.SizeZ);
+        stringBuilder.AppendFormat("Boundary Size     : ({0}, {1}, {2})\n", boundary.SizeX, boundary.SizeY, boundary.SizeZ);
       }
 
       return stringBuilder.ToString();

@@ -82,14 +82,14 @@ namespace Autodesk.CVE.Data.Civil
                 {
                     if (disposing)
                     {
-                        foreach (CivPipe c in _pipes)
+                        foreach (CivPipe pipe in _pipes)
                         {
-                            c.Dispose();
+                            pipe.Dispose();
                         }
 
-                        foreach (CivPipeStructure c in _structures)
+                        foreach (CivPipeStructure structure in _structures)
                         {
-                            c.Dispose();
+                            structure.Dispose();
                         }
 
                         Clear(false);
@@ -255,13 +255,13 @@ namespace Autodesk.CVE.Data.Civil
                 }
                 // Structures are converted before pipes. In the result, pipe end-structure handles
                 // and structure NetworkId are decimal strings of the Int64 handles.
-                var civil3DPipeNetwork = new Autodesk.CVE.Data.Vesper.VesperCivil3DPipeNetwork(Head.Name,
-                                                                                               Head.Description,
-                                                                                               Head.UniqueHandle);
+                var vesperNetwork = new Autodesk.CVE.Data.Vesper.VesperCivil3DPipeNetwork(Head.Name,
+                                                                                          Head.Description,
+                                                                                          Head.UniqueHandle);
                 foreach (CivPipeStructure cs in _structures)
                 {
                     Data.Vesper.VesperCivil3DPipeStructure vs = new Autodesk.CVE.Data.Vesper.VesperCivil3DPipeStructure();
-                    civil3DPipeNetwork.Structures.Add(vs);
+                    vesperNetwork.Structures.Add(vs);
                     vs.Position = cs.Position;
                     vs.Cover = cs.Cover;
                     vs.Frame = cs.Frame;
@@ -379,7 +379,7 @@ namespace Autodesk.CVE.Data.Civil
                 foreach (CivPipe cp in _pipes)
                 {
                     Data.Vesper.VesperCivil3DPipe vp = new Autodesk.CVE.Data.Vesper.VesperCivil3DPipe();
-                    civil3DPipeNetwork.Pipes.Add(vp);
+                    vesperNetwork.Pipes.Add(vp);
                     vp.StartPoint = cp.StartPoint;
                     vp.EndPoint = cp.EndPoint;
                     vp.Name = cp.Head.Name;
@@ -539,7 +539,7 @@ namespace Autodesk.CVE.Data.Civil
                             }
                     }
                 }
-                return civil3DPipeNetwork;
+                return vesperNetwork;
             }
 
             #endregion

@@ -216,10 +216,10 @@ namespace Autodesk.CVE.Data.Civil
 			base.Read(br, parameters, parent);
 
 			// Read point count
-			int length = br.ReadInt32();
+			int count = br.ReadInt32();
 
 			// Loop through points
-			for (int index = 0; index < length; index++)
+			for (int index = 0; index < count; index++)
 			{
 				// Add
 				Points.Add(new CivPoint(IoHelper.ReadString(br), IoHelper.ReadString(br), br.ReadInt32(), br.ReadDouble(), IoHelper.ReadVec3D(br)));
@@ -297,10 +297,10 @@ namespace Autodesk.CVE.Data.Civil
 			for (int i = 0; i < _points.Count; i++)
 			{
 				// Get the point
-				CivPoint pnt = _points[i];					
+				CivPoint point = _points[i];					
 				// The leading index is the list position, not the point Number. For example, "[0]
 				// 101, ..." is the first point, with Number 101. Rotation prints raw, in radians.
-				sb.AppendFormat("[{0}] {1}, {2} ({3}), [{4}], [{5}]\n", i, pnt.Number, pnt.Point, pnt.Rotation, pnt.Name, pnt.RawDescription);	
+				sb.AppendFormat("[{0}] {1}, {2} ({3}), [{4}], [{5}]\n", i, point.Number, point.Point, point.Rotation, point.Name, point.RawDescription);	
 			}
 
 			// Return
@@ -318,16 +318,16 @@ namespace Autodesk.CVE.Data.Civil
 			if (_points.Count == 0) { return null; }
 
 			// Create Vesper point group
-			VesperCivil3DPointGroup vCPG = new VesperCivil3DPointGroup(Head.Name, Head.Description, Head.UniqueHandle);
+			VesperCivil3DPointGroup vesperGroup = new VesperCivil3DPointGroup(Head.Name, Head.Description, Head.UniqueHandle);
 
 			// Loop through
 			foreach (CivPoint point in _points)
 			{
 				// Add (rotation converted from radians to degrees)
-				vCPG.Points.Add(new VesperCivil3DPoint(point.Point.X, point.Point.Y, point.Point.Z, (point.Rotation * 57.29577951308232), point.Name, point.RawDescription, point.Number));
+				vesperGroup.Points.Add(new VesperCivil3DPoint(point.Point.X, point.Point.Y, point.Point.Z, (point.Rotation * 57.29577951308232), point.Name, point.RawDescription, point.Number));
 			}
 			// Return it
-			return vCPG;
+			return vesperGroup;
 		}
 		#endregion
 

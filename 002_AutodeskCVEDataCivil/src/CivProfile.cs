@@ -378,26 +378,26 @@ namespace Autodesk.CVE.Data.Civil
 			UpdateMode				= (CivProfileUpdateType) (System.Enum.Parse(typeof(CivProfileUpdateType), IoHelper.ReadString(br)));	
 
 			// PVI's ******************************
-			int length = br.ReadInt32();
+			int count = br.ReadInt32();
 
 			// Loop
-			for (int i = 0; i < length; i++)
+			for (int i = 0; i < count; i++)
 			{
 				// Create
-				CivProfilePVI point = new CivProfilePVI();
+				CivProfilePVI pvi = new CivProfilePVI();
 
 				// Read
-				point.Read(br); 
+				pvi.Read(br); 
 			
 				// Add
-				PVIs.Add(point);
+				PVIs.Add(pvi);
 			}
 														
 			// Station Samples			
-			length = br.ReadInt32();
+			count = br.ReadInt32();
 						
 			// Loop
-			for (int w = 0; w < length; w++)
+			for (int i = 0; i < count; i++)
 			{
 				// Create
 				CivAlignmentStationSample sample = new CivAlignmentStationSample();
@@ -410,13 +410,13 @@ namespace Autodesk.CVE.Data.Civil
 			}	
 
 			// Entities *******************
-			length = br.ReadInt32();
+			count = br.ReadInt32();
 
 			// Loop
-			for (int j = 0; j < length; j++)
+			for (int i = 0; i < count; i++)
 			{
 				// Temp entity
-				CivProfileEntity tEP;
+				CivProfileEntity entity;
 				
 				// Switch on entity type
 				switch ((CivProfileEntityType) (Enum.Parse(typeof(CivProfileEntityType), IoHelper.ReadString(br))))
@@ -424,34 +424,34 @@ namespace Autodesk.CVE.Data.Civil
 					// The type name that Write puts before each entity picks the subclass, so that
 					// the subclass's own Read consumes its own fields.
 					case CivProfileEntityType.Circular:
-						tEP = new CivProfileEntityCircular();
+						entity = new CivProfileEntityCircular();
 						break;
 
 					case CivProfileEntityType.ParabolaAsymmetric:
-						tEP = new CivProfileEntityParabolaAsymmetric();
+						entity = new CivProfileEntityParabolaAsymmetric();
 						break;
 
 					case CivProfileEntityType.ParabolaSymmetric:
-						tEP = new CivProfileEntityParabolaSymmetric();
+						entity = new CivProfileEntityParabolaSymmetric();
 						break;
 
 					case CivProfileEntityType.Tangent:
-						tEP = new CivProfileEntityTangent();
+						entity = new CivProfileEntityTangent();
 						break;
 
 					// A parsed type with no case here is read as the base CivProfileEntity. A new
 					// entity subclass needs its own case, or its extra fields stay unread in the
 					// stream.
 					default:
-						tEP = new CivProfileEntity();
+						entity = new CivProfileEntity();
 						break;
 				}
 				
 				// Read
-				tEP.Read(br);
+				entity.Read(br);
 			
 				// Add
-				Entities.Add(tEP);
+				Entities.Add(entity);
 			}
 
 		}
@@ -561,16 +561,16 @@ namespace Autodesk.CVE.Data.Civil
 			if (_entities.Count != 0)
 			{
 				// Counter
-				int tI = 0;
+				int index = 0;
 
 				// Loop and append
 				foreach (CivProfileEntity entity in _entities)
 				{
 					// Append
-					sb.AppendFormat("\n--- Entity (index {0} - this is not the ID!) ---\n", tI);
+					sb.AppendFormat("\n--- Entity (index {0} - this is not the ID!) ---\n", index);
 					// The index counts from 0 in list order and is unrelated to any entity ID.
 					sb.Append(entity.AsText());
-					tI++;
+					index++;
 				}
 
 			}
@@ -579,15 +579,15 @@ namespace Autodesk.CVE.Data.Civil
 			if (_PVIs.Count != 0)
 			{
 				// Counter
-				int x = 0;
+				int index = 0;
 
 				// Loop and append
-				foreach (CivProfilePVI pt in _PVIs)
+				foreach (CivProfilePVI pvi in _PVIs)
 				{
 					// Append
-					sb.AppendFormat("\n--- PVI {0} ---\n", x);
-					sb.Append(pt.AsText());
-					x++;
+					sb.AppendFormat("\n--- PVI {0} ---\n", index);
+					sb.Append(pvi.AsText());
+					index++;
 				}
 			}
 
@@ -599,16 +599,16 @@ namespace Autodesk.CVE.Data.Civil
 				sb.Append("\n--- Station Samples ---\n");
 				
 				// Counter
-				int tI = 0;
+				int index = 0;
 
 				// Loop and create
 				foreach (CivAlignmentStationSample sample in _stationSamples)
 				{
 					// Append
-					sb.AppendFormat("[{0}]\n", tI);
+					sb.AppendFormat("[{0}]\n", index);
 					// Sample numbering restarts at 0, separately from the entity counter above.
 					sb.Append(sample.AsText());
-					tI++;
+					index++;
 				}
 			}
 

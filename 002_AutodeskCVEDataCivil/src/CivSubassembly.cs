@@ -114,12 +114,12 @@ namespace Autodesk.CVE.Data.Civil
       {
         // Clear runs after the children are disposed, and the base state is torn down only on an
         // explicit Dispose, not from a finalizer.
-        foreach (var obj in _links)
-          obj.Dispose();
-        foreach (var obj in _points)
-          obj.Dispose();
-        foreach (var obj in _shapes)
-          obj.Dispose();
+        foreach (var link in _links)
+          link.Dispose();
+        foreach (var point in _points)
+          point.Dispose();
+        foreach (var shape in _shapes)
+          shape.Dispose();
         Clear();
       }
 
@@ -135,12 +135,12 @@ namespace Autodesk.CVE.Data.Civil
     {
       // Each child is cleared before the lists are emptied, because once the lists are emptied
       // this object no longer reaches those children.
-      foreach (var obj in _links)
-        obj.Clear();
-      foreach (var obj in _points)
-        obj.Clear();
-      foreach (var obj in _shapes)
-        obj.Clear();
+      foreach (var link in _links)
+        link.Clear();
+      foreach (var point in _points)
+        point.Clear();
+      foreach (var shape in _shapes)
+        shape.Clear();
       _links.Clear();
       _points.Clear();
       _shapes.Clear();
@@ -164,12 +164,12 @@ namespace Autodesk.CVE.Data.Civil
     /// otherwise.</param>
     public override void ClearReconstructedData(Boolean initialize)
     {
-      foreach (var obj in _links)
-        obj.ClearReconstructedData();
-      foreach (var obj in _points)
-        obj.ClearReconstructedData();
-      foreach (var obj in _shapes)
-        obj.ClearReconstructedData();
+      foreach (var link in _links)
+        link.ClearReconstructedData();
+      foreach (var point in _points)
+        point.ClearReconstructedData();
+      foreach (var shape in _shapes)
+        shape.ClearReconstructedData();
 
       // The back-references from hooking subassemblies are rebuilt by reconstruction, so they are
       // dropped here and not in Clear's own list handling.
@@ -188,12 +188,12 @@ namespace Autodesk.CVE.Data.Civil
     /// otherwise.</param>
     public override void ClearProcessData(Boolean initialize)
     {
-      foreach (var obj in _links)
-        obj.ClearProcessData();
-      foreach (var obj in _points)
-        obj.ClearProcessData();
-      foreach (var obj in _shapes)
-        obj.ClearProcessData();
+      foreach (var link in _links)
+        link.ClearProcessData();
+      foreach (var point in _points)
+        point.ClearProcessData();
+      foreach (var shape in _shapes)
+        shape.ClearProcessData();
 
       // Emptying the lookups makes later code queries return empty lists until
       // GenerateLinkDataByCode runs again.

@@ -74,8 +74,8 @@ namespace Autodesk.CVE.Data.Civil
       if (disposing)
       {
         // Clear runs after the points are disposed, and this happens only on an explicit Dispose.
-        foreach (var obj in _points)
-          obj.Dispose();
+        foreach (var point in _points)
+          point.Dispose();
         Clear();
       }
 
@@ -91,8 +91,8 @@ namespace Autodesk.CVE.Data.Civil
     {
       // The points are cleared before the list is emptied, since once the list is emptied they can
       // no longer be reached.
-      foreach (var obj in _points)
-        obj.Clear();
+      foreach (var point in _points)
+        point.Clear();
       _points.Clear();
       _codes.Clear();
       ClearReconstructedData( initialize );
@@ -111,8 +111,8 @@ namespace Autodesk.CVE.Data.Civil
     /// otherwise.</param>
     public override void ClearReconstructedData(Boolean initialize)
     {
-      foreach (var obj in _points)
-        obj.ClearReconstructedData();
+      foreach (var point in _points)
+        point.ClearReconstructedData();
 
       if (initialize)
         InitializeReconstructedData();
@@ -127,8 +127,8 @@ namespace Autodesk.CVE.Data.Civil
     /// otherwise.</param>
     public override void ClearProcessData(Boolean initialize)
     {
-      foreach (var obj in _points)
-        obj.ClearProcessData();
+      foreach (var point in _points)
+        point.ClearProcessData();
 
       if (initialize)
         InitializeProcessData();

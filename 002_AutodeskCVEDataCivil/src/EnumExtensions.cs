@@ -8,27 +8,27 @@ namespace Autodesk.CVE.Data.Civil
         /// <summary>
         /// Return the <see cref="CivAlignmentType"/> as a number that is unique
         /// </summary>
-        public static int AsUniqueNumber(this CivAlignmentType obj)
+        public static int AsUniqueNumber(this CivAlignmentType value)
         {
             // Fixed values 1 to 5 stay stable if the enum's own ordinal values change; any other
             // value maps to 0.
-            if (obj == CivAlignmentType.Centerline)
+            if (value == CivAlignmentType.Centerline)
             {
                 return 1;
             }
-            if (obj == CivAlignmentType.CurbReturn )
+            if (value == CivAlignmentType.CurbReturn )
             {
                 return 2;
             }
-            if (obj == CivAlignmentType.Offset)
+            if (value == CivAlignmentType.Offset)
             {
                 return 3;
             }
-            if (obj == CivAlignmentType.Utility)
+            if (value == CivAlignmentType.Utility)
             {
                 return 4;
             }
-            if (obj == CivAlignmentType.Rail)
+            if (value == CivAlignmentType.Rail)
             {
                 return 5;
             }
@@ -38,18 +38,18 @@ namespace Autodesk.CVE.Data.Civil
         /// <summary>
         /// Return the <see cref="CivAlignmentSubEntityType"/> as a number that is unique
         /// </summary>
-        public static int AsUniqueNumber(this CivAlignmentSubEntityType obj)
+        public static int AsUniqueNumber(this CivAlignmentSubEntityType value)
         {
             // Arc, line and spiral map to 1, 2 and 3; anything else returns 0.
-            if (obj == CivAlignmentSubEntityType.Arc )
+            if (value == CivAlignmentSubEntityType.Arc )
             {
                 return 1;
             }
-            if (obj == CivAlignmentSubEntityType.Line)
+            if (value == CivAlignmentSubEntityType.Line)
             {
                 return 2;
             }
-            if (obj == CivAlignmentSubEntityType.Spiral)
+            if (value == CivAlignmentSubEntityType.Spiral)
             {
                 return 3;
             }
@@ -59,23 +59,23 @@ namespace Autodesk.CVE.Data.Civil
         /// <summary>
         /// Return the <see cref="CivProfileEntityType"/> as a number that is unique
         /// </summary>
-        public static int AsUniqueNumber(this CivProfileEntityType obj)
+        public static int AsUniqueNumber(this CivProfileEntityType value)
         {
             // Values 1 to 4 are fixed by this mapping, not by the enum order; unmatched values
             // return 0.
-            if (obj == CivProfileEntityType.Circular)
+            if (value == CivProfileEntityType.Circular)
             {
                 return 1;
             }
-            if (obj == CivProfileEntityType.Tangent)
+            if (value == CivProfileEntityType.Tangent)
             {
                 return 2;
             }
-            if (obj == CivProfileEntityType.ParabolaAsymmetric)
+            if (value == CivProfileEntityType.ParabolaAsymmetric)
             {
                 return 3;
             }
-            if (obj == CivProfileEntityType.ParabolaSymmetric)
+            if (value == CivProfileEntityType.ParabolaSymmetric)
             {
                 return 4;
             }

@@ -148,17 +148,17 @@ namespace Autodesk.CVE.Data.Civil
 		/// <returns>The read string.</returns>
 		public static string ReadString(BinaryReader br)
 		{
-			string name = string.Empty;
+			string text = string.Empty;
 			// A zero or negative length yields an empty string, but the trailing byte is still
 			// consumed.
 			int length = br.ReadInt32();
 			if (length > 0)
 			{
-				name = new string(br.ReadChars(length));
+				text = new string(br.ReadChars(length));
 			}
 			// Consumes the zero byte that Write adds after every string.
 			br.ReadByte();
-			return name;
+			return text;
 		}
 
 		/// <summary>

@@ -48,14 +48,14 @@ namespace Autodesk.CVE.Data.Civil
           * and Layer over Style.
           */
 
-         string ci;
+         string matchType;
 
          foreach (MaterialMask mm in m_masks)
          {
             // Match types are compared case-insensitively, so lower-case types read from a file
             // still match.
-            ci = mm.MatchType.ToUpperInvariant();
-            if ((ci == MatchTypeSurface)
+            matchType = mm.MatchType.ToUpperInvariant();
+            if ((matchType == MatchTypeSurface)
                 && (mm.Expression.IsMatch(surfaceName.ToUpperInvariant())))
             {
                return mm.Properties;
@@ -64,8 +64,8 @@ namespace Autodesk.CVE.Data.Civil
 
          foreach (MaterialMask mm in m_masks)
          {
-            ci = mm.MatchType.ToUpperInvariant();
-            if ((ci == MatchTypeMaterial)
+            matchType = mm.MatchType.ToUpperInvariant();
+            if ((matchType == MatchTypeMaterial)
                 && (mm.Expression.IsMatch(materialName.ToUpperInvariant())))
             {
                return mm.Properties;
@@ -74,8 +74,8 @@ namespace Autodesk.CVE.Data.Civil
 
          foreach (MaterialMask mm in m_masks)
          {
-            ci = mm.MatchType.ToUpperInvariant();
-            if ((ci == MatchTypeLayer)
+            matchType = mm.MatchType.ToUpperInvariant();
+            if ((matchType == MatchTypeLayer)
                 && (mm.Expression.IsMatch(layerName.ToUpperInvariant())))
             {
                return mm.Properties;
@@ -84,8 +84,8 @@ namespace Autodesk.CVE.Data.Civil
 
          foreach (MaterialMask mm in m_masks)
          {
-            ci = mm.MatchType.ToUpperInvariant();
-            if ((ci == MatchTypeStyle)
+            matchType = mm.MatchType.ToUpperInvariant();
+            if ((matchType == MatchTypeStyle)
                 && (mm.Expression.IsMatch(styleName.ToUpperInvariant())))
             {
                return mm.Properties;
@@ -102,8 +102,8 @@ namespace Autodesk.CVE.Data.Civil
       {
          foreach (MaterialMask mm in m_masks)
          {
-            string ci = mm.MatchType.ToUpperInvariant();
-            if ((ci == MatchTypeSubAssembly)
+            string matchType = mm.MatchType.ToUpperInvariant();
+            if ((matchType == MatchTypeSubAssembly)
                 && (mm.Expression.IsMatch(className.ToUpperInvariant())))
             {
                return mm.Properties;
@@ -117,8 +117,8 @@ namespace Autodesk.CVE.Data.Civil
       {
          foreach (MaterialMask mm in m_masks)
          {
-            var ci = mm.MatchType.ToUpperInvariant();
-            if ((ci == MatchTypeLink)
+            var matchType = mm.MatchType.ToUpperInvariant();
+            if ((matchType == MatchTypeLink)
                 && (mm.Expression.IsMatch(linkCode.ToUpperInvariant())))
             {
                return mm.Properties;
@@ -187,7 +187,7 @@ namespace Autodesk.CVE.Data.Civil
       /// </summary>
       private static MaterialMask CreateMaskFromParts(string[] data)
       {
-         string ct = data[4].ToLowerInvariant().Trim();
+         string matchType = data[4].ToLowerInvariant().Trim();
          int matId = -1;
          double uRepeat = 1.0;
          double vRepeat = 1.0;
@@ -205,7 +205,7 @@ namespace Autodesk.CVE.Data.Civil
          string comment = string.Empty;
          if (data.Length >= 6) comment = data[5].Trim();
 
-         return new MaterialMask(data[0].Trim(), ct, matId, uRepeat, vRepeat, comment);
+         return new MaterialMask(data[0].Trim(), matchType, matId, uRepeat, vRepeat, comment);
       }
 
       /// <summary>
