@@ -62,12 +62,12 @@ namespace Autodesk.Civil.CivilView
             Mask = mask;
 
             // populate the dropdown with the rule types
-            _cbTypes.Items.Add("MATERIAL");
-            _cbTypes.Items.Add("SURFACE");
-            _cbTypes.Items.Add("LAYER");
-            _cbTypes.Items.Add("STYLE");
-            _cbTypes.Items.Add("LINK");
-            _cbTypes.Items.Add("SUBASSEMBLY");
+            _cbTypes.Items.Add(MaterialMatcher.MatchTypeMaterial);
+            _cbTypes.Items.Add(MaterialMatcher.MatchTypeSurface);
+            _cbTypes.Items.Add(MaterialMatcher.MatchTypeLayer);
+            _cbTypes.Items.Add(MaterialMatcher.MatchTypeStyle);
+            _cbTypes.Items.Add(MaterialMatcher.MatchTypeLink);
+            _cbTypes.Items.Add(MaterialMatcher.MatchTypeSubAssembly);
 
             // Items are stored upper case, so the match type is upper-cased to select its entry.
             // The list is a sorted DropDownList, so only an existing entry can be chosen and the
