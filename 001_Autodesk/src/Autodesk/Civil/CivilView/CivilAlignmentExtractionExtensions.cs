@@ -252,7 +252,6 @@ namespace Autodesk.Civil.CivilView
             civObj.UseDesignCheckSet = obj.UseDesignCheckSet;
             civObj.UseDesignCriteriaFile = obj.UseDesignCriteriaFile;
             civObj.UseDesignSpeed = obj.UseDesignSpeed;
-            civObj.UseDesignCriteriaFile = obj.UseDesignCriteriaFile;
             civObj.ReferencePointStation = obj.ReferencePointStation;
             civObj.StationIndexIncrement = obj.StationIndexIncrement;
             civObj.StyleName = obj.StyleName;
@@ -430,101 +429,101 @@ namespace Autodesk.Civil.CivilView
                     if (nullStart || nullEnd) continue;
                 }
 
-                CivAlignmentEntity alnSubEnt = alnEnt.Create(parameters);
-                if (alnSubEnt != null)
+                CivAlignmentEntity civEntity = alnEnt.Create(parameters);
+                if (civEntity != null)
                 {
                     // Shared fields are set on the result of Create, so every entity type gets an
                     // id, constraint and neighbours, whichever branch built it.
-                    alnSubEnt.EntityId = alnEnt.EntityId;
-                    alnSubEnt.Constraint1 = alnEnt.Constraint1.Civilize();
-                    alnSubEnt.EntityBefore = entityBefore;
-                    alnSubEnt.EntityAfter = entityAfter;
+                    civEntity.EntityId = alnEnt.EntityId;
+                    civEntity.Constraint1 = alnEnt.Constraint1.Civilize();
+                    civEntity.EntityBefore = entityBefore;
+                    civEntity.EntityAfter = entityAfter;
 
                     // check if this is a curve and fill in the additional data
                     AlignmentCurve alnCurve = alnEnt as AlignmentCurve;
                     if (alnCurve != null)
                     {
-                        alnSubEnt.StartStation = alnCurve.StartStation;
-                        alnSubEnt.EndStation = alnCurve.EndStation;
-                        alnSubEnt.Length = alnCurve.Length;
-                        alnSubEnt.HighestDesignSpeed = alnCurve.HighestDesignSpeed;
+                        civEntity.StartStation = alnCurve.StartStation;
+                        civEntity.EndStation = alnCurve.EndStation;
+                        civEntity.Length = alnCurve.Length;
+                        civEntity.HighestDesignSpeed = alnCurve.HighestDesignSpeed;
 
-                        alnSubEnt.StartPoint = new Vec2D(alnCurve.StartPoint.X, alnCurve.StartPoint.Y);
-                        alnSubEnt.EndPoint = new Vec2D(alnCurve.EndPoint.X, alnCurve.EndPoint.Y);
+                        civEntity.StartPoint = new Vec2D(alnCurve.StartPoint.X, alnCurve.StartPoint.Y);
+                        civEntity.EndPoint = new Vec2D(alnCurve.EndPoint.X, alnCurve.EndPoint.Y);
                     }
 
-                    civObj.Entities.Add(alnSubEnt);
+                    civObj.Entities.Add(civEntity);
 
                     for (int k = 0; k < alnEnt.SubEntityCount; k++)
                     {
-                        CivAlignmentSubEntity alnSubSubEnt;
+                        CivAlignmentSubEntity civSubEntity;
 
-                        AlignmentSubEntity iSubEnt = alnEnt[k];
+                        AlignmentSubEntity subEntity = alnEnt[k];
 
                         // A sub-entity whose Length throws is left out entirely, so SubEntities
                         // may have fewer items than SubEntityCount.
-                        bool nullStart = false;
-                        try { double x = iSubEnt.Length; } catch { nullStart = true; }
+                        bool lengthUnreadable = false;
+                        try { double x = subEntity.Length; } catch { lengthUnreadable = true; }
 
-                        if (nullStart) continue;
+                        if (lengthUnreadable) continue;
 
-                        switch (iSubEnt.SubEntityType)
+                        switch (subEntity.SubEntityType)
                         {
                             case AlignmentSubEntityType.Arc:
 
-                                alnSubSubEnt = new CivAlignmentSubEntityArc();
+                                civSubEntity = new CivAlignmentSubEntityArc();
 
                                 // A zero-length sub-entity is still added, with its stations
                                 // but no detail.
-                                if (iSubEnt.Length != 0)
+                                if (subEntity.Length != 0)
                                 {
-                                    AlignmentSubEntityArc alnSubArc = iSubEnt as AlignmentSubEntityArc;
+                                    AlignmentSubEntityArc alnSubArc = subEntity as AlignmentSubEntityArc;
                                     if (alnSubArc != null)
                                     {
-                                        alnSubArc.Extract(alnSubSubEnt as CivAlignmentSubEntityArc, alnSubEnt, parameters);
+                                        alnSubArc.Extract(civSubEntity as CivAlignmentSubEntityArc, civEntity, parameters);
                                     }
                                     else
                                     {
                                         // The API reported an arc type, but the object is not an
                                         // AlignmentSubEntityArc. The entry is kept and marked as
                                         // failed, not dropped.
-                                        alnSubSubEnt.ExtractionFailed = true;
+                                        civSubEntity.ExtractionFailed = true;
                                     }
                                 }
 
                                 break;
                             case AlignmentSubEntityType.Line:
 
-                                alnSubSubEnt = new CivAlignmentSubEntityLine();
+                                civSubEntity = new CivAlignmentSubEntityLine();
 
-                                if (iSubEnt.Length != 0)
+                                if (subEntity.Length != 0)
                                 {
-                                    AlignmentSubEntityLine alnSubLine = iSubEnt as AlignmentSubEntityLine;
+                                    AlignmentSubEntityLine alnSubLine = subEntity as AlignmentSubEntityLine;
                                     if (alnSubLine != null)
                                     {
-                                        alnSubLine.Extract(alnSubSubEnt as CivAlignmentSubEntityLine, alnSubEnt, parameters);
+                                        alnSubLine.Extract(civSubEntity as CivAlignmentSubEntityLine, civEntity, parameters);
                                     }
                                     else
                                     {
-                                        alnSubSubEnt.ExtractionFailed = true;
+                                        civSubEntity.ExtractionFailed = true;
                                     }
                                 }
 
                                 break;
                             case AlignmentSubEntityType.Spiral:
 
-                                alnSubSubEnt = new CivAlignmentSubEntitySpiral();
+                                civSubEntity = new CivAlignmentSubEntitySpiral();
 
-                                if (iSubEnt.Length != 0)
+                                if (subEntity.Length != 0)
                                 {
-                                    AlignmentSubEntitySpiral alnSubSpiral = iSubEnt as AlignmentSubEntitySpiral;
+                                    AlignmentSubEntitySpiral alnSubSpiral = subEntity as AlignmentSubEntitySpiral;
                                     if (alnSubSpiral != null)
                                     {
-                                        alnSubSpiral.Extract(alnSubSubEnt as CivAlignmentSubEntitySpiral, alnSubEnt, parameters);
+                                        alnSubSpiral.Extract(civSubEntity as CivAlignmentSubEntitySpiral, civEntity, parameters);
                                     }
                                     else
                                     {
-                                        alnSubSubEnt.ExtractionFailed = true;
+                                        civSubEntity.ExtractionFailed = true;
                                     }
                                 }
 
@@ -532,37 +531,37 @@ namespace Autodesk.Civil.CivilView
                             default:
                                 // Unknown sub-entity types are kept as a base record so the index
                                 // positions still match the source.
-                                alnSubSubEnt = new CivAlignmentSubEntity();
+                                civSubEntity = new CivAlignmentSubEntity();
                                 break;
                         }
 
-                        alnSubEnt.SubEntities.Add(alnSubSubEnt);
+                        civEntity.SubEntities.Add(civSubEntity);
 
                         // Stations are copied for every sub-entity, as the sampling loops in Extract
                         // read them; points only for sub-entities with length. Curve group indexes
                         // are also gated by the sub-entity data setting, and each read is guarded
                         // on its own.
-                        alnSubSubEnt.StartStation = iSubEnt.StartStation;
-                        alnSubSubEnt.EndStation = iSubEnt.EndStation;
-                        if (iSubEnt.Length != 0)
+                        civSubEntity.StartStation = subEntity.StartStation;
+                        civSubEntity.EndStation = subEntity.EndStation;
+                        if (subEntity.Length != 0)
                         {
-                            alnSubSubEnt.Length = iSubEnt.Length;
+                            civSubEntity.Length = subEntity.Length;
 
-                            alnSubSubEnt.StartPoint = new Vec2D(iSubEnt.StartPoint.X, iSubEnt.StartPoint.Y);
-                            alnSubSubEnt.EndPoint = new Vec2D(iSubEnt.EndPoint.X, iSubEnt.EndPoint.Y);
+                            civSubEntity.StartPoint = new Vec2D(subEntity.StartPoint.X, subEntity.StartPoint.Y);
+                            civSubEntity.EndPoint = new Vec2D(subEntity.EndPoint.X, subEntity.EndPoint.Y);
 
                             // set curve group properties
                             if (AppGlobals.IncludeAlignmentSubEntityData)
                             {
                                 try
                                 {
-                                    alnSubSubEnt.CurveGroupIndex = iSubEnt.CurveGroupIndex;
+                                    civSubEntity.CurveGroupIndex = subEntity.CurveGroupIndex;
                                 }
                                 catch { }
 
                                 try
                                 {
-                                    alnSubSubEnt.CurveGroupSubEntityIndex = iSubEnt.CurveGroupSubEntityIndex;
+                                    civSubEntity.CurveGroupSubEntityIndex = subEntity.CurveGroupSubEntityIndex;
                                 }
                                 catch { }
                             }
@@ -890,10 +889,6 @@ namespace Autodesk.Civil.CivilView
                 catch { }
                 try { civObj.SPIStation = obj.SPIStation; }
                 catch { }
-                try { civObj.SPIAngle = obj.SPIAngle; }
-                catch { }
-                try { civObj.SPIAngle = obj.SPIAngle; }
-                catch { }
                 try { civObj.RadialPoint = new Vec2D(obj.RadialPoint.X, obj.RadialPoint.Y); }
                 catch { }
                 try { civObj.SPIPoint = new Vec2D(obj.SPIPoint.X, obj.SPIPoint.Y); }
@@ -915,9 +910,7 @@ namespace Autodesk.Civil.CivilView
         /// </summary>
         public static CivAlignmentEntity Extract(this AlignmentSCS obj, ExportParameters parameters)
         {
-            AlignmentEntityType type = obj.EntityType;
-
-            switch (type)
+            switch (obj.EntityType)
             {
                 case AlignmentEntityType.Spiral:
 
@@ -965,10 +958,6 @@ namespace Autodesk.Civil.CivilView
                         try { civObj1.SPIAngle = obj.SpiralIn.SPIAngle; }
                         catch { }
                         try { civObj1.SPIStation = obj.SpiralIn.SPIStation; }
-                        catch { }
-                        try { civObj1.SPIAngle = obj.SpiralIn.SPIAngle; }
-                        catch { }
-                        try { civObj1.SPIAngle = obj.SpiralIn.SPIAngle; }
                         catch { }
                         try { civObj1.RadialPoint = new Vec2D(obj.SpiralIn.RadialPoint.X, obj.SpiralIn.RadialPoint.Y); }
                         catch { }
@@ -1059,9 +1048,7 @@ namespace Autodesk.Civil.CivilView
         /// </summary>
         public static CivAlignmentEntity Extract(this AlignmentSTS obj, ExportParameters parameters)
         {
-            AlignmentEntityType type = obj.EntityType;
-
-            switch (type)
+            switch (obj.EntityType)
             {
                 case AlignmentEntityType.LineSpiral:
 
@@ -1139,9 +1126,7 @@ namespace Autodesk.Civil.CivilView
         /// </summary>
         public static CivAlignmentEntity Extract(this AlignmentSSCSS obj, ExportParameters parameters)
         {
-            AlignmentEntityType type = obj.EntityType;
-
-            switch (type)
+            switch (obj.EntityType)
             {
                 case AlignmentEntityType.SpiralSpiralCurve:
 
@@ -1588,9 +1573,9 @@ namespace Autodesk.Civil.CivilView
             // add the stationsamples in order
             double[] stations = new double[profileStations.Count];
             int i = 0;
-            foreach (KeyValuePair<double, CivAlignmentStationSample> station in profileStations)
+            foreach (KeyValuePair<double, CivAlignmentStationSample> entry in profileStations)
             {
-                stations[i] = station.Key;
+                stations[i] = entry.Key;
                 i++;
             }
             Array.Sort(stations);

@@ -5,7 +5,6 @@ using Ignytion.Math.Core;
 using Ignytion.Math.Geometry3D;
 using System;
 using Autodesk.Civil;
-using BELRETEC = Autodesk.BELRETEC.Interop;
 using LN = Autodesk.BELRETEC.Interop.Land;
 using UI = Autodesk.BELRETEC.Interop.UiLand;
 using CV = Autodesk.CVE.Data.Civil;
@@ -62,7 +61,7 @@ namespace Autodesk.Civil.CivilView
             return civObj;
         }
 
-        public static bool Extract(this PointGroup obj, Autodesk.Civil.ApplicationServices.CivilDocument doc, CV.CivPointGroup civObj, CV.ExportParameters parameters)
+        public static bool Extract(this PointGroup obj, CivilDocument doc, CV.CivPointGroup civObj, CV.ExportParameters parameters)
         {
             // This returns false when the group has no point-number array. An empty array still
             // returns true, with no points added.
@@ -268,10 +267,10 @@ namespace Autodesk.Civil.CivilView
                 object low, high;
                 obj.GetBoundingBox(out low, out high);
                 var boundary = new Boundary();
-                var c1 = ((double[])low);
-                boundary.Apply(c1[0], c1[1], c1[2]);
-                var c2 = ((double[])high);
-                boundary.Apply(c2[0], c2[1], c2[2]);
+                var lowCorner = (double[])low;
+                boundary.Apply(lowCorner[0], lowCorner[1], lowCorner[2]);
+                var highCorner = (double[])high;
+                boundary.Apply(highCorner[0], highCorner[1], highCorner[2]);
                 civObj.Boundary = boundary;
             }
             catch (Exception)
@@ -393,7 +392,7 @@ namespace Autodesk.Civil.CivilView
             civObj.Head.LayerName = obj.Layer;
             // The caller supplies the handle string instead of reading it from the pipe. This
             // keeps it consistent with whatever key the caller uses for the part.
-            civObj.Head.UniqueHandle = uniqueHandle; //civlized obj handle
+            civObj.Head.UniqueHandle = uniqueHandle;
             civObj.Key = Guid.NewGuid().ToString();
             civObj.Index = index;
             civObj.Parent = parent;
@@ -989,16 +988,16 @@ namespace Autodesk.Civil.CivilView
             // IsDrawn is always true, matching the corridor-level code info.
             civObj.CodeInfo.IsDrawn = true;
 
-            int fmapindex = 0;
+            int featurelineIndex = 0;
             // Child feature lines are created, registered and flagged here. Callers get a fully
             // populated map.
             foreach (CorridorFeatureLine featureline in obj)
             {
-                var civ = featureline.CreateCivilizedObject(civObj, fmapindex, parameters);
+                var civ = featureline.CreateCivilizedObject(civObj, featurelineIndex, parameters);
                 civObj.Featurelines.Add(civ);
                 parameters.LookupTable.Add(civ);
                 civ.ExportFlags.IsExtracted = true;
-                fmapindex++;
+                featurelineIndex++;
             }
             return civObj;
         }

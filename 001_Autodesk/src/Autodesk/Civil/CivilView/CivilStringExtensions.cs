@@ -10,9 +10,7 @@ namespace Autodesk.Civil.CivilView
     {
         public static string FromHexHandle(this string value)
         {
-            long intValue = Convert.ToInt64(value, 16);
-            string tmpValue = intValue.ToString(CultureInfo.InvariantCulture);
-            return tmpValue;
+            return Convert.ToInt64(value, 16).ToString(CultureInfo.InvariantCulture);
         }
     }
 }

@@ -38,7 +38,7 @@ namespace Autodesk.Civil.CivilView
                         Localizer.Get("ExMsgFailedToGetAcadApp"),
                         CivilizerExceptionReason.ComLateBindingFailure);
                 }
-                belretecApp = (acadApp.GetInterfaceObject(BelretecAppProgId)) as IBelretecApplication;
+                belretecApp = acadApp.GetInterfaceObject(BelretecAppProgId) as IBelretecApplication;
                 if (belretecApp == null)
                 {
                     throw new CivilizerException(
@@ -76,7 +76,7 @@ namespace Autodesk.Civil.CivilView
 
             // The lookup table is reached through the first site, so all sites are expected to
             // share one root.
-            var loop = existingSites[0].Root.Parameters.LookupTable;
+            var lookupTable = existingSites[0].Root.Parameters.LookupTable;
 
             try
             {
@@ -84,13 +84,13 @@ namespace Autodesk.Civil.CivilView
                 for (var i = 0; i < doc.Sites.Count; i++)
                 {
                     var site = doc.Sites.Item(i);
-                    int featurelineKount = site.FeatureLines.Count;
-                    if (featurelineKount > 0)
+                    int featureLineCount = site.FeatureLines.Count;
+                    if (featureLineCount > 0)
                     {
                         // Site handles are matched in the converted form that the lookup table and
                         // UniqueHandle values use.
                         string siteHandle = site.Handle.FromHexHandle();
-                        CivSite civSite = loop.GetByHandle(siteHandle) as CivSite;
+                        CivSite civSite = lookupTable.GetByHandle(siteHandle) as CivSite;
                         // Every drawing site that owns feature lines must already be known to the
                         // export data; otherwise collection stops for all sites.
                         if (civSite == null)
@@ -100,12 +100,12 @@ namespace Autodesk.Civil.CivilView
                                 CivilizerExceptionReason.UnexpectedSearchResult);
                         }
                         // The index counts from zero within each site and always equals k.
-                        int featureLindex = -1;
-                        for (var k = 0; k < featurelineKount; k++)
+                        int featureLineIndex = -1;
+                        for (var k = 0; k < featureLineCount; k++)
                         {
-                            featureLindex++;
+                            featureLineIndex++;
                             var featureline = site.FeatureLines.Item(k);
-                            CivSiteFeatureline civSiteFeature = featureline.CreateCivilizedObject(civSite, featureLindex, parameters);
+                            CivSiteFeatureline civSiteFeature = featureline.CreateCivilizedObject(civSite, featureLineIndex, parameters);
                             civSite.Featurelines.Add(civSiteFeature);
                             // Raised after the item has been added, so handlers can already find
                             // it in its site.
@@ -133,16 +133,16 @@ namespace Autodesk.Civil.CivilView
                 for (var i = 0; i < doc.Sites.Count; i++)
                 {
                     BelretecSite site = doc.Sites.Item(i);
-                    int erFeatureLineCount = site.FeatureLines.Count;
-                    if (erFeatureLineCount > 0)
+                    int featureLineCount = site.FeatureLines.Count;
+                    if (featureLineCount > 0)
                     {
                         string siteHandle = site.Handle.FromHexHandle();
                         if (siteParentHandle == siteHandle)
                         {
-                            for (var k = 0; k < erFeatureLineCount; k++)
+                            for (var k = 0; k < featureLineCount; k++)
                             {
-                                BelretecLandFeatureLine featureLindex = site.FeatureLines.Item(k);
-                                string handleAsValue = featureLindex.Handle.FromHexHandle();
+                                BelretecLandFeatureLine drawingFeatureLine = site.FeatureLines.Item(k);
+                                string handleAsValue = drawingFeatureLine.Handle.FromHexHandle();
                                 // No break follows a match, so every remaining feature line in the
                                 // site is still compared after the one being extracted.
                                 if (featureLine.Head.UniqueHandle == handleAsValue)
@@ -150,7 +150,7 @@ namespace Autodesk.Civil.CivilView
                                     // The extraction event is raised before the geometry is read,
                                     // so it is still seen when extraction then fails.
                                     OnExtraction(new CivItemExtractionEventArgs(featureLine.FullName, 0));
-                                    featureLindex.Extract(featureLine, parameters);
+                                    drawingFeatureLine.Extract(featureLine, parameters);
                                     featureLine.ExportFlags.IsExtracted = true;
                                 }
                             }
@@ -183,16 +183,16 @@ namespace Autodesk.Civil.CivilView
                 for (var i = 0; i < doc.Sites.Count; i++)
                 {
                     BelretecSite belretecSite = doc.Sites.Item(i);
-                    int erFeatureLineCount = belretecSite.FeatureLines.Count;
-                    if (erFeatureLineCount > 0)
+                    int featureLineCount = belretecSite.FeatureLines.Count;
+                    if (featureLineCount > 0)
                     {
                         string belretecSiteHandle = belretecSite.Handle.FromHexHandle();
                         if (siteHandle == belretecSiteHandle)
                         {
-                            for (var k = 0; k < erFeatureLineCount; k++)
+                            for (var k = 0; k < featureLineCount; k++)
                             {
-                                BelretecLandFeatureLine feature = belretecSite.FeatureLines.Item(k);
-                                string handleAsValue = feature.Handle.FromHexHandle();
+                                BelretecLandFeatureLine drawingFeatureLine = belretecSite.FeatureLines.Item(k);
+                                string handleAsValue = drawingFeatureLine.Handle.FromHexHandle();
                                 // Drawing feature lines with no matching export entry are skipped,
                                 // not treated as errors.
                                 var found = site.Featurelines.FirstOrDefault(
@@ -200,7 +200,7 @@ namespace Autodesk.Civil.CivilView
                                 if (found != null)
                                 {
                                     OnExtraction(new CivItemExtractionEventArgs(found.FullName, 0));
-                                    feature.Extract(found, parameters);
+                                    drawingFeatureLine.Extract(found, parameters);
                                     found.ExportFlags.IsExtracted = true;
                                 }
                             }
