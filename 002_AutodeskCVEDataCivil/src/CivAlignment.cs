@@ -466,7 +466,7 @@ namespace Autodesk.CVE.Data.Civil
 
 		#endregion
 
-		#region Ouput
+		#region Output
 
 		public override string AsText()
 		{

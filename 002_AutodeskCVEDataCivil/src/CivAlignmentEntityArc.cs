@@ -150,31 +150,31 @@ namespace Autodesk.CVE.Data.Civil
         /// </summary>
         public override string AsText()
         {
-            System.Text.StringBuilder Str = new System.Text.StringBuilder();
-            Str.Append(base.AsText());
-            Str.AppendFormat("Constraint2              : {0}\n", Constraint2);
-            Str.AppendFormat("CurveGroupIndex          : {0}\n", CurveGroupIndex);
-            Str.AppendFormat("CurveGroupSubEntityIndex : {0}\n", CurveGroupSubEntityIndex);
-            Str.AppendFormat("PIStation                : {0}\n", PIStation);
-            Str.AppendFormat("ClockWise                : {0}\n", ClockWise);
-            Str.AppendFormat("GreaterThan180           : {0}\n", GreaterThan180);
-            Str.AppendFormat("ReverseCurve             : {0}\n", ReverseCurve);
-            Str.AppendFormat("DeflectedAngle           : {0}\n", DeflectedAngle);
-            Str.AppendFormat("Delta                    : {0}\n", Delta);
-            Str.AppendFormat("MidOrdinate              : {0}\n", MidOrdinate);
-            Str.AppendFormat("ChordDirection / Length  : {0} / {1}\n", ChordDirection, ChordLength);
-            Str.AppendFormat("Radius/MinimumRadius     : {0} / {1}\n", Radius, MinimumRadius);
-            Str.AppendFormat("ExternalSecant/Tangent   : {0} / {1}\n", ExternalSecant, ExternalTangent);
-            Str.AppendFormat("CenterPoint              : {0}\n", CenterPoint);
-            Str.AppendFormat("StartDirection           : {0}\n", StartDirection);
-            Str.AppendFormat("EndDirection             : {0}\n", EndDirection);
-            Str.AppendFormat("DirectionAtPoint1/2      : {0} / {1}\n", DirectionAtPoint1, DirectionAtPoint2);
-            Str.AppendFormat("PassThroughPoint1        : {0}\n", PassThroughPoint1);
-            Str.AppendFormat("PassThroughPoint2        : {0}\n", PassThroughPoint2);
-            Str.AppendFormat("PassThroughPoint3        : {0}\n", PassThroughPoint3);
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            sb.Append(base.AsText());
+            sb.AppendFormat("Constraint2              : {0}\n", Constraint2);
+            sb.AppendFormat("CurveGroupIndex          : {0}\n", CurveGroupIndex);
+            sb.AppendFormat("CurveGroupSubEntityIndex : {0}\n", CurveGroupSubEntityIndex);
+            sb.AppendFormat("PIStation                : {0}\n", PIStation);
+            sb.AppendFormat("ClockWise                : {0}\n", ClockWise);
+            sb.AppendFormat("GreaterThan180           : {0}\n", GreaterThan180);
+            sb.AppendFormat("ReverseCurve             : {0}\n", ReverseCurve);
+            sb.AppendFormat("DeflectedAngle           : {0}\n", DeflectedAngle);
+            sb.AppendFormat("Delta                    : {0}\n", Delta);
+            sb.AppendFormat("MidOrdinate              : {0}\n", MidOrdinate);
+            sb.AppendFormat("ChordDirection / Length  : {0} / {1}\n", ChordDirection, ChordLength);
+            sb.AppendFormat("Radius/MinimumRadius     : {0} / {1}\n", Radius, MinimumRadius);
+            sb.AppendFormat("ExternalSecant/Tangent   : {0} / {1}\n", ExternalSecant, ExternalTangent);
+            sb.AppendFormat("CenterPoint              : {0}\n", CenterPoint);
+            sb.AppendFormat("StartDirection           : {0}\n", StartDirection);
+            sb.AppendFormat("EndDirection             : {0}\n", EndDirection);
+            sb.AppendFormat("DirectionAtPoint1/2      : {0} / {1}\n", DirectionAtPoint1, DirectionAtPoint2);
+            sb.AppendFormat("PassThroughPoint1        : {0}\n", PassThroughPoint1);
+            sb.AppendFormat("PassThroughPoint2        : {0}\n", PassThroughPoint2);
+            sb.AppendFormat("PassThroughPoint3        : {0}\n", PassThroughPoint3);
             // The sub-entity text from the base class is appended after this element's own values.
-            Str.Append(base.SubEntitiesAsText());
-            return Str.ToString();
+            sb.Append(base.SubEntitiesAsText());
+            return sb.ToString();
         }
         #endregion
         

@@ -80,17 +80,17 @@ namespace Autodesk.CVE.Data.Civil
         #region Methods Accessor
         public override string AsText()
         {
-            System.Text.StringBuilder Str = new System.Text.StringBuilder();
-            Str.Append(base.AsText());
-            Str.AppendFormat("Constraint2              : {0}\n", Constraint2);
-            Str.AppendFormat("Direction                : {0}\n", Direction);
-            Str.AppendFormat("CurveGroupIndex          : {0}\n", CurveGroupIndex);
-            Str.AppendFormat("CurveGroupSubEntityIndex : {0}\n", CurveGroupSubEntityIndex);
-            Str.AppendFormat("MidPoint                 : {0}\n", MidPoint);
-            Str.AppendFormat("PassThroughPoint1        : {0}\n", PassThroughPoint1);
-            Str.AppendFormat("PassThroughPoint2        : {0}\n", PassThroughPoint2);
-            Str.Append(base.SubEntitiesAsText());
-            return Str.ToString();
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            sb.Append(base.AsText());
+            sb.AppendFormat("Constraint2              : {0}\n", Constraint2);
+            sb.AppendFormat("Direction                : {0}\n", Direction);
+            sb.AppendFormat("CurveGroupIndex          : {0}\n", CurveGroupIndex);
+            sb.AppendFormat("CurveGroupSubEntityIndex : {0}\n", CurveGroupSubEntityIndex);
+            sb.AppendFormat("MidPoint                 : {0}\n", MidPoint);
+            sb.AppendFormat("PassThroughPoint1        : {0}\n", PassThroughPoint1);
+            sb.AppendFormat("PassThroughPoint2        : {0}\n", PassThroughPoint2);
+            sb.Append(base.SubEntitiesAsText());
+            return sb.ToString();
         }
         #endregion
         

@@ -79,11 +79,11 @@ namespace Autodesk.CVE.Data.Civil
         #region Methods Accessor
         public override string AsText()
         {
-            System.Text.StringBuilder Str = new System.Text.StringBuilder();
-            Str.Append(base.AsText());
-            Str.AppendFormat("Constraint2              : {0}\n", Constraint2);
-            Str.Append(base.SubEntitiesAsText());
-            return Str.ToString();
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            sb.Append(base.AsText());
+            sb.AppendFormat("Constraint2              : {0}\n", Constraint2);
+            sb.Append(base.SubEntitiesAsText());
+            return sb.ToString();
         }
         #endregion
     }

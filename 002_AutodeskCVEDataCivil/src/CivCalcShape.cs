@@ -325,7 +325,7 @@ namespace Autodesk.CVE.Data.Civil
         {
             var codeUpper = code.ToUpperInvariant();
 
-            return _linksByCode.ContainsKey(codeUpper) == false ? new List<CivCalcLink>() : _linksByCode[codeUpper];
+            return !_linksByCode.ContainsKey(codeUpper) ? new List<CivCalcLink>() : _linksByCode[codeUpper];
         }
 
         /// <summary>
@@ -335,7 +335,7 @@ namespace Autodesk.CVE.Data.Civil
         {
             var codeUpper = code.ToUpperInvariant();
 
-            return _linkPointPairsByCode.ContainsKey(codeUpper) == false
+            return !_linkPointPairsByCode.ContainsKey(codeUpper)
                 ? new List<CalcLinkPointPair>()
                 : _linkPointPairsByCode[codeUpper];
         }

@@ -5,8 +5,6 @@ using Ignytion.Math.Core;
 
 #endregion
 
-// Resharper disable RedundantNameQualifier
-
 namespace Autodesk.CVE.Data.Civil
 {
 	/// <summary>

@@ -32,7 +32,7 @@ namespace Autodesk.CVE.Data.Civil
 
         #endregion
 
-        #region [ Contructors ]
+        #region [ Constructors ]
 
         /// <summary>
         /// Leaves all three indices at 0 until they are set.

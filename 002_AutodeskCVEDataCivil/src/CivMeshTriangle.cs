@@ -37,7 +37,7 @@ namespace Autodesk.CVE.Data.Civil
 
         #endregion
 
-        #region [ Contructors ]
+        #region [ Constructors ]
 
         /// <summary>
         /// Create a mesh triangle.

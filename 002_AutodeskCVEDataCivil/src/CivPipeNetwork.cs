@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Ignytion.Math.Geometry3D;
+using Autodesk.CVE.Data.Vesper;
 #endregion 
 namespace Autodesk.CVE.Data.Civil
 {
@@ -244,8 +245,8 @@ namespace Autodesk.CVE.Data.Civil
             }
 
             /// <summary>Converts the Civil 3D Pipe Network into a Vesper Pipe Network</summary>
-            /// <returns>Data.Vesper.VesperCivil3DPipeNetwork</returns>
-            public Data.Vesper.VesperCivil3DPipeNetwork AsVesper()
+            /// <returns>VesperCivil3DPipeNetwork</returns>
+            public VesperCivil3DPipeNetwork AsVesper()
             {
                 // A network with structures but no pipes yields null, so such a network produces
                 // no visualization model.
@@ -255,12 +256,12 @@ namespace Autodesk.CVE.Data.Civil
                 }
                 // Structures are converted before pipes. In the result, pipe end-structure handles
                 // and structure NetworkId are decimal strings of the Int64 handles.
-                var vesperNetwork = new Autodesk.CVE.Data.Vesper.VesperCivil3DPipeNetwork(Head.Name,
-                                                                                          Head.Description,
-                                                                                          Head.UniqueHandle);
+                var vesperNetwork = new VesperCivil3DPipeNetwork(Head.Name,
+                                                             Head.Description,
+                                                             Head.UniqueHandle);
                 foreach (CivPipeStructure cs in _structures)
                 {
-                    Data.Vesper.VesperCivil3DPipeStructure vs = new Autodesk.CVE.Data.Vesper.VesperCivil3DPipeStructure();
+                    VesperCivil3DPipeStructure vs = new VesperCivil3DPipeStructure();
                     vesperNetwork.Structures.Add(vs);
                     vs.Position = cs.Position;
                     vs.Cover = cs.Cover;
@@ -378,7 +379,7 @@ namespace Autodesk.CVE.Data.Civil
                 }
                 foreach (CivPipe cp in _pipes)
                 {
-                    Data.Vesper.VesperCivil3DPipe vp = new Autodesk.CVE.Data.Vesper.VesperCivil3DPipe();
+                    VesperCivil3DPipe vp = new VesperCivil3DPipe();
                     vesperNetwork.Pipes.Add(vp);
                     vp.StartPoint = cp.StartPoint;
                     vp.EndPoint = cp.EndPoint;

@@ -442,8 +442,8 @@ namespace Autodesk.CVE.Data.Civil
 			// Enums are stored as member names, not numbers. Renumbering members keeps old data
 			// readable, but renaming one makes Enum.Parse throw ArgumentException on existing
 			// data. A null string makes it throw ArgumentNullException.
-			PartType					= (CivPartType) (System.Enum.Parse(typeof(CivPartType), IoHelper.ReadString(br)));
-			BoundingShape				= (CivBoundingShapeType) (System.Enum.Parse(typeof(CivBoundingShapeType), IoHelper.ReadString(br)));
+			PartType					= (CivPartType)System.Enum.Parse(typeof(CivPartType), IoHelper.ReadString(br));
+			BoundingShape				= (CivBoundingShapeType)System.Enum.Parse(typeof(CivBoundingShapeType), IoHelper.ReadString(br));
 		}
 
 		/// <summary>

@@ -374,8 +374,8 @@ namespace Autodesk.CVE.Data.Civil
 			DesignCheckSetName		= IoHelper.ReadString(br);					
 			// An unknown enum name throws ArgumentException here. The handles and values above are
 			// already assigned by then, so the profile is left partly filled.
-			ProfileType				= (CivProfileType) (System.Enum.Parse(typeof(CivProfileType), IoHelper.ReadString(br)));
-			UpdateMode				= (CivProfileUpdateType) (System.Enum.Parse(typeof(CivProfileUpdateType), IoHelper.ReadString(br)));	
+			ProfileType				= (CivProfileType)System.Enum.Parse(typeof(CivProfileType), IoHelper.ReadString(br));
+			UpdateMode				= (CivProfileUpdateType)System.Enum.Parse(typeof(CivProfileUpdateType), IoHelper.ReadString(br));	
 
 			// PVI's ******************************
 			int count = br.ReadInt32();
@@ -419,7 +419,7 @@ namespace Autodesk.CVE.Data.Civil
 				CivProfileEntity entity;
 				
 				// Switch on entity type
-				switch ((CivProfileEntityType) (Enum.Parse(typeof(CivProfileEntityType), IoHelper.ReadString(br))))
+				switch ((CivProfileEntityType)Enum.Parse(typeof(CivProfileEntityType), IoHelper.ReadString(br)))
 				{
 					// The type name that Write puts before each entity picks the subclass, so that
 					// the subclass's own Read consumes its own fields.

@@ -361,7 +361,7 @@ namespace Autodesk.CVE.Data.Civil
 			{
 				// The lookup key is the handle's decimal text. For example, handle 1234 is looked
 				// up as "1234".
-				CivAlignment alignment = Root.Parameters.LookupTable.GetByHandle("" + handle) as CivAlignment;
+				CivAlignment alignment = Root.Parameters.LookupTable.GetByHandle(handle.ToString()) as CivAlignment;
 				if (alignment == null)
 				{
 					lostHandles.Add(handle);
@@ -396,9 +396,7 @@ namespace Autodesk.CVE.Data.Civil
 				return null;
 			}
 
-			VesperContainerCivil3DSite vs = new VesperContainerCivil3DSite(Head.UniqueHandle, Head.Description, Head.LayerName, Head.Name)
-			{
-			};
+			VesperContainerCivil3DSite vs = new VesperContainerCivil3DSite(Head.UniqueHandle, Head.Description, Head.LayerName, Head.Name);
 
 			// Featurelines with fewer than two usable points return null and are skipped.
 			foreach (CivSiteFeatureline feature in _featurelines)

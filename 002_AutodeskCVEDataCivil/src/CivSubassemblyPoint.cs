@@ -43,7 +43,7 @@ namespace Autodesk.CVE.Data.Civil
     {
       IsHidden    = false;
       IsLoopPoint = false;
-      Soe         = Ignytion.Math.Core.Vec3D.Zero;
+      Soe         = Vec3D.Zero;
       PointIndex  = -1;
       InitializeReconstructedData();
       InitializeProcessData();

@@ -116,7 +116,7 @@ namespace Autodesk.CVE.Data.Civil
 		protected override void Dispose(bool disposing)
 		{
 			// Guards against a second Dispose call clearing an already cleared mesh.
-			if( Disposed == false )
+			if( !Disposed )
 			{
 				if (disposing)
 				{
