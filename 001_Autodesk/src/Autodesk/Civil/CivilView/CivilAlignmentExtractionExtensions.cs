@@ -297,10 +297,10 @@ namespace Autodesk.Civil.CivilView
             // discover the subent stations that start alignment entities
             for (int i = 0; i < civObj.Entities.Count; i++)
             {
-                CivAlignmentEntity enti = civObj.Entities[i];
-                for (int j = 0; j < enti.SubEntities.Count; j++)
+                CivAlignmentEntity entity = civObj.Entities[i];
+                for (int j = 0; j < entity.SubEntities.Count; j++)
                 {
-                    CivAlignmentSubEntity subEnt = enti.SubEntities[j];
+                    CivAlignmentSubEntity subEnt = entity.SubEntities[j];
                     double station = subEnt.StartStation;
                     if (!nonProfileStations.ContainsKey(station))
                     {
@@ -321,10 +321,10 @@ namespace Autodesk.Civil.CivilView
             // discover the subent stations that end alignment entities
             for (int i = 0; i < civObj.Entities.Count; i++)
             {
-                CivAlignmentEntity enti = civObj.Entities[i];
-                for (int j = 0; j < enti.SubEntities.Count; j++)
+                CivAlignmentEntity entity = civObj.Entities[i];
+                for (int j = 0; j < entity.SubEntities.Count; j++)
                 {
-                    CivAlignmentSubEntity subEnt = enti.SubEntities[j];
+                    CivAlignmentSubEntity subEnt = entity.SubEntities[j];
                     double station = subEnt.EndStation;
                     if (!nonProfileStations.ContainsKey(station))
                     {
@@ -342,10 +342,10 @@ namespace Autodesk.Civil.CivilView
             // discover the interval stations for all alignment entities
             for (int i = 0; i < civObj.Entities.Count; i++)
             {
-                CivAlignmentEntity enti = civObj.Entities[i];
-                for (int j = 0; j < enti.SubEntities.Count; j++)
+                CivAlignmentEntity entity = civObj.Entities[i];
+                for (int j = 0; j < entity.SubEntities.Count; j++)
                 {
-                    CivAlignmentSubEntity subEnt = enti.SubEntities[j];
+                    CivAlignmentSubEntity subEnt = entity.SubEntities[j];
 
                     // The interval is 1 for sub-entity types other than arc, line and spiral. A
                     // configured interval of zero or below makes GetIntervalStationRange loop
@@ -914,129 +914,129 @@ namespace Autodesk.Civil.CivilView
             {
                 case AlignmentEntityType.Spiral:
 
-                    CivAlignmentEntitySpiral civObj1 = new CivAlignmentEntitySpiral();
+                    CivAlignmentEntitySpiral civSpiral = new CivAlignmentEntitySpiral();
 
                     if (AppGlobals.IncludeAlignmentEntityData)
                     {
                         // Alignment Entity Data
-                        try { civObj1.Constraint2SCS = obj.Constraint2.Civilize(); }
+                        try { civSpiral.Constraint2SCS = obj.Constraint2.Civilize(); }
                         catch { }
 
                         // SCS properties
-                        try { civObj1.CurveGroupIndex = obj.SpiralIn.CurveGroupIndex; }
+                        try { civSpiral.CurveGroupIndex = obj.SpiralIn.CurveGroupIndex; }
                         catch { }
-                        try { civObj1.CurveGroupSubEntityIndex = obj.SpiralIn.CurveGroupSubEntityIndex; }
+                        try { civSpiral.CurveGroupSubEntityIndex = obj.SpiralIn.CurveGroupSubEntityIndex; }
                         catch { }
-                        try { civObj1.Compound = obj.SpiralIn.Compound; }
+                        try { civSpiral.Compound = obj.SpiralIn.Compound; }
                         catch { }
-                        try { civObj1.AValue = obj.SpiralIn.A; }
+                        try { civSpiral.AValue = obj.SpiralIn.A; }
                         catch { }
-                        try { civObj1.KValue = obj.SpiralIn.K; }
+                        try { civSpiral.KValue = obj.SpiralIn.K; }
                         catch { }
-                        try { civObj1.PValue = obj.SpiralIn.P; }
+                        try { civSpiral.PValue = obj.SpiralIn.P; }
                         catch { }
-                        try { civObj1.ShortTangent = obj.SpiralIn.ShortTangent; }
+                        try { civSpiral.ShortTangent = obj.SpiralIn.ShortTangent; }
                         catch { }
-                        try { civObj1.LongTangent = obj.SpiralIn.LongTangent; }
+                        try { civSpiral.LongTangent = obj.SpiralIn.LongTangent; }
                         catch { }
-                        try { civObj1.RadiusIn = obj.SpiralIn.RadiusIn; }
+                        try { civSpiral.RadiusIn = obj.SpiralIn.RadiusIn; }
                         catch { }
-                        try { civObj1.RadiusOut = obj.SpiralIn.RadiusOut; }
+                        try { civSpiral.RadiusOut = obj.SpiralIn.RadiusOut; }
                         catch { }
-                        try { civObj1.StartDirection = obj.SpiralIn.StartDirection; }
+                        try { civSpiral.StartDirection = obj.SpiralIn.StartDirection; }
                         catch { }
-                        try { civObj1.EndDirection = obj.SpiralIn.EndDirection; }
+                        try { civSpiral.EndDirection = obj.SpiralIn.EndDirection; }
                         catch { }
-                        try { civObj1.TotalX = obj.SpiralIn.TotalX; }
+                        try { civSpiral.TotalX = obj.SpiralIn.TotalX; }
                         catch { }
-                        try { civObj1.TotalY = obj.SpiralIn.TotalY; }
+                        try { civSpiral.TotalY = obj.SpiralIn.TotalY; }
                         catch { }
-                        try { civObj1.Delta = obj.SpiralIn.Delta; }
+                        try { civSpiral.Delta = obj.SpiralIn.Delta; }
                         catch { }
-                        try { civObj1.MinimumTransitionLength = obj.SpiralIn.MinimumTransitionLength; }
+                        try { civSpiral.MinimumTransitionLength = obj.SpiralIn.MinimumTransitionLength; }
                         catch { }
-                        try { civObj1.SPIAngle = obj.SpiralIn.SPIAngle; }
+                        try { civSpiral.SPIAngle = obj.SpiralIn.SPIAngle; }
                         catch { }
-                        try { civObj1.SPIStation = obj.SpiralIn.SPIStation; }
+                        try { civSpiral.SPIStation = obj.SpiralIn.SPIStation; }
                         catch { }
-                        try { civObj1.RadialPoint = new Vec2D(obj.SpiralIn.RadialPoint.X, obj.SpiralIn.RadialPoint.Y); }
+                        try { civSpiral.RadialPoint = new Vec2D(obj.SpiralIn.RadialPoint.X, obj.SpiralIn.RadialPoint.Y); }
                         catch { }
-                        try { civObj1.SPIPoint = new Vec2D(obj.SpiralIn.SPIPoint.X, obj.SpiralIn.SPIPoint.Y); }
+                        try { civSpiral.SPIPoint = new Vec2D(obj.SpiralIn.SPIPoint.X, obj.SpiralIn.SPIPoint.Y); }
                         catch { }
-                        try { civObj1.CurveType = obj.SpiralIn.CurveType.Civilize(); }
+                        try { civSpiral.CurveType = obj.SpiralIn.CurveType.Civilize(); }
                         catch { }
-                        try { civObj1.Direction = obj.SpiralIn.Direction.Civilize(); }
+                        try { civSpiral.Direction = obj.SpiralIn.Direction.Civilize(); }
                         catch { }
-                        try { civObj1.SpiralDefinition = obj.SpiralIn.SpiralDefinition.Civilize(); }
+                        try { civSpiral.SpiralDefinition = obj.SpiralIn.SpiralDefinition.Civilize(); }
                         catch { }
                     }
 
-                    return civObj1;
+                    return civSpiral;
                 case AlignmentEntityType.CurveSpiral:
 
-                    CivAlignmentEntityCS civObj2 = new CivAlignmentEntityCS();
+                    CivAlignmentEntityCS civCS = new CivAlignmentEntityCS();
 
                     if (AppGlobals.IncludeAlignmentEntityData)
                     {
                         // Alignment Entity Data
-                        try { civObj2.Constraint2 = obj.Constraint2.Civilize(); }
+                        try { civCS.Constraint2 = obj.Constraint2.Civilize(); }
                         catch { }
 
                         // Sub entities
-                        obj.Arc.Extract(civObj2.Arc, civObj2, parameters);
-                        obj.SpiralOut.Extract(civObj2.SpiralOut, civObj2, parameters);
+                        obj.Arc.Extract(civCS.Arc, civCS, parameters);
+                        obj.SpiralOut.Extract(civCS.SpiralOut, civCS, parameters);
                     }
 
-                    return civObj2;
+                    return civCS;
                 case AlignmentEntityType.SpiralCurve:
 
-                    CivAlignmentEntitySC civObj3 = new CivAlignmentEntitySC();
+                    CivAlignmentEntitySC civSC = new CivAlignmentEntitySC();
 
                     if (AppGlobals.IncludeAlignmentEntityData)
                     {
                         // Alignment Entity Data
-                        try { civObj3.Constraint2 = obj.Constraint2.Civilize(); }
+                        try { civSC.Constraint2 = obj.Constraint2.Civilize(); }
                         catch { }
 
                         // Sub entities
-                        obj.Arc.Extract(civObj3.Arc, civObj3, parameters);
-                        obj.SpiralIn.Extract(civObj3.SpiralIn, civObj3, parameters);
+                        obj.Arc.Extract(civSC.Arc, civSC, parameters);
+                        obj.SpiralIn.Extract(civSC.SpiralIn, civSC, parameters);
                     }
 
-                    return civObj3;
+                    return civSC;
                 case AlignmentEntityType.SpiralCurveSpiral:
 
-                    CivAlignmentEntitySCS civObj4 = new CivAlignmentEntitySCS();
+                    CivAlignmentEntitySCS civSCS = new CivAlignmentEntitySCS();
 
                     if (AppGlobals.IncludeAlignmentEntityData)
                     {
                         // Alignment Entity Data
-                        try { civObj4.Constraint2 = obj.Constraint2.Civilize(); }
+                        try { civSCS.Constraint2 = obj.Constraint2.Civilize(); }
                         catch { }
 
                         // Sub entities
-                        obj.Arc.Extract(civObj4.Arc, civObj4, parameters);
-                        obj.SpiralIn.Extract(civObj4.SpiralIn, civObj4, parameters);
-                        obj.SpiralOut.Extract(civObj4.SpiralOut, civObj4, parameters);
+                        obj.Arc.Extract(civSCS.Arc, civSCS, parameters);
+                        obj.SpiralIn.Extract(civSCS.SpiralIn, civSCS, parameters);
+                        obj.SpiralOut.Extract(civSCS.SpiralOut, civSCS, parameters);
                     }
 
-                    return civObj4;
+                    return civSCS;
                 case AlignmentEntityType.SpiralSpiral:
 
-                    CivAlignmentEntitySS civObj5 = new CivAlignmentEntitySS();
+                    CivAlignmentEntitySS civSS = new CivAlignmentEntitySS();
 
                     if (AppGlobals.IncludeAlignmentEntityData)
                     {
                         // Alignment Entity Data
-                        try { civObj5.Constraint2SCS = obj.Constraint2.Civilize(); }
+                        try { civSS.Constraint2SCS = obj.Constraint2.Civilize(); }
                         catch { }
 
                         // Sub entities
-                        obj.SpiralIn.Extract(civObj5.SpiralIn, civObj5, parameters);
-                        obj.SpiralOut.Extract(civObj5.SpiralOut, civObj5, parameters);
+                        obj.SpiralIn.Extract(civSS.SpiralIn, civSS, parameters);
+                        obj.SpiralOut.Extract(civSS.SpiralOut, civSS, parameters);
                     }
 
-                    return civObj5;
+                    return civSS;
                 default:
                     return null;
             }
@@ -1052,69 +1052,69 @@ namespace Autodesk.Civil.CivilView
             {
                 case AlignmentEntityType.LineSpiral:
 
-                    CivAlignmentEntityTS civObj1 = new CivAlignmentEntityTS();
+                    CivAlignmentEntityTS civTS = new CivAlignmentEntityTS();
 
                     if (AppGlobals.IncludeAlignmentEntityData)
                     {
                         // Alignment Entity Data
-                        try { civObj1.Constraint2 = obj.Constraint2.Civilize(); }
+                        try { civTS.Constraint2 = obj.Constraint2.Civilize(); }
                         catch { }
 
                         // Sub entities
-                        obj.Tangent.Extract(civObj1.Tangent, civObj1, parameters);
-                        obj.SpiralOut.Extract(civObj1.SpiralOut, civObj1, parameters);
+                        obj.Tangent.Extract(civTS.Tangent, civTS, parameters);
+                        obj.SpiralOut.Extract(civTS.SpiralOut, civTS, parameters);
                     }
 
-                    return civObj1;
+                    return civTS;
                 case AlignmentEntityType.SpiralLine:
 
-                    CivAlignmentEntityST civObj2 = new CivAlignmentEntityST();
+                    CivAlignmentEntityST civST = new CivAlignmentEntityST();
 
                     if (AppGlobals.IncludeAlignmentEntityData)
                     {
                         // Alignment Entity Data
-                        try { civObj2.Constraint2 = obj.Constraint2.Civilize(); }
+                        try { civST.Constraint2 = obj.Constraint2.Civilize(); }
                         catch { }
 
                         // Sub entities
-                        obj.Tangent.Extract(civObj2.Tangent, civObj2, parameters);
-                        obj.SpiralIn.Extract(civObj2.SpiralIn, civObj2, parameters);
+                        obj.Tangent.Extract(civST.Tangent, civST, parameters);
+                        obj.SpiralIn.Extract(civST.SpiralIn, civST, parameters);
                     }
 
-                    return civObj2;
+                    return civST;
                 case AlignmentEntityType.SpiralLineSpiral:
 
-                    CivAlignmentEntitySTS civObj3 = new CivAlignmentEntitySTS();
+                    CivAlignmentEntitySTS civSTS = new CivAlignmentEntitySTS();
 
                     if (AppGlobals.IncludeAlignmentEntityData)
                     {
                         // Alignment Entity Data
-                        try { civObj3.Constraint2 = obj.Constraint2.Civilize(); }
+                        try { civSTS.Constraint2 = obj.Constraint2.Civilize(); }
                         catch { }
 
                         // Sub entities
-                        obj.Tangent.Extract(civObj3.Tangent, civObj3, parameters);
-                        obj.SpiralIn.Extract(civObj3.SpiralIn, civObj3, parameters);
-                        obj.SpiralOut.Extract(civObj3.SpiralOut, civObj3, parameters);
+                        obj.Tangent.Extract(civSTS.Tangent, civSTS, parameters);
+                        obj.SpiralIn.Extract(civSTS.SpiralIn, civSTS, parameters);
+                        obj.SpiralOut.Extract(civSTS.SpiralOut, civSTS, parameters);
                     }
 
-                    return civObj3;
+                    return civSTS;
                 case AlignmentEntityType.SpiralSpiral:
 
-                    CivAlignmentEntitySS civObj4 = new CivAlignmentEntitySS();
+                    CivAlignmentEntitySS civSS = new CivAlignmentEntitySS();
 
                     if (AppGlobals.IncludeAlignmentEntityData)
                     {
                         // Alignment Entity Data
-                        try { civObj4.Constraint2STS = obj.Constraint2.Civilize(); }
+                        try { civSS.Constraint2STS = obj.Constraint2.Civilize(); }
                         catch { }
 
                         // Sub entities
-                        obj.SpiralIn.Extract(civObj4.SpiralIn, civObj4, parameters);
-                        obj.SpiralOut.Extract(civObj4.SpiralOut, civObj4, parameters);
+                        obj.SpiralIn.Extract(civSS.SpiralIn, civSS, parameters);
+                        obj.SpiralOut.Extract(civSS.SpiralOut, civSS, parameters);
                     }
 
-                    return civObj4;
+                    return civSS;
                 default:
                     return null;
             }
@@ -1130,57 +1130,57 @@ namespace Autodesk.Civil.CivilView
             {
                 case AlignmentEntityType.SpiralSpiralCurve:
 
-                    CivAlignmentEntitySSC civObj1 = new CivAlignmentEntitySSC();
+                    CivAlignmentEntitySSC civSSC = new CivAlignmentEntitySSC();
 
                     if (AppGlobals.IncludeAlignmentEntityData)
                     {
                         // Alignment Entity Data
-                        try { civObj1.Constraint2 = obj.Constraint2.Civilize(); }
+                        try { civSSC.Constraint2 = obj.Constraint2.Civilize(); }
                         catch { }
 
                         // Sub entities
-                        obj.Arc.Extract(civObj1.Arc, civObj1, parameters);
-                        obj.Spiral1.Extract(civObj1.Spiral1, civObj1, parameters);
-                        obj.Spiral2.Extract(civObj1.Spiral2, civObj1, parameters);
+                        obj.Arc.Extract(civSSC.Arc, civSSC, parameters);
+                        obj.Spiral1.Extract(civSSC.Spiral1, civSSC, parameters);
+                        obj.Spiral2.Extract(civSSC.Spiral2, civSSC, parameters);
                     }
 
-                    return civObj1;
+                    return civSSC;
                 case AlignmentEntityType.SpiralSpiralCurveSpiralSpiral:
 
-                    CivAlignmentEntitySSCSS civObj2 = new CivAlignmentEntitySSCSS();
+                    CivAlignmentEntitySSCSS civSSCSS = new CivAlignmentEntitySSCSS();
 
                     if (AppGlobals.IncludeAlignmentEntityData)
                     {
                         // Alignment Entity Data
-                        try { civObj2.Constraint2 = obj.Constraint2.Civilize(); }
+                        try { civSSCSS.Constraint2 = obj.Constraint2.Civilize(); }
                         catch { }
 
                         // Sub entities
-                        obj.Arc.Extract(civObj2.Arc, civObj2, parameters);
-                        obj.Spiral1.Extract(civObj2.Spiral1, civObj2, parameters);
-                        obj.Spiral2.Extract(civObj2.Spiral2, civObj2, parameters);
-                        obj.Spiral3.Extract(civObj2.Spiral3, civObj2, parameters);
-                        obj.Spiral4.Extract(civObj2.Spiral4, civObj2, parameters);
+                        obj.Arc.Extract(civSSCSS.Arc, civSSCSS, parameters);
+                        obj.Spiral1.Extract(civSSCSS.Spiral1, civSSCSS, parameters);
+                        obj.Spiral2.Extract(civSSCSS.Spiral2, civSSCSS, parameters);
+                        obj.Spiral3.Extract(civSSCSS.Spiral3, civSSCSS, parameters);
+                        obj.Spiral4.Extract(civSSCSS.Spiral4, civSSCSS, parameters);
                     }
 
-                    return civObj2;
+                    return civSSCSS;
                 case AlignmentEntityType.CurveSpiralSpiral:
 
-                    CivAlignmentEntityCSS civObj3 = new CivAlignmentEntityCSS();
+                    CivAlignmentEntityCSS civCSS = new CivAlignmentEntityCSS();
 
                     if (AppGlobals.IncludeAlignmentEntityData)
                     {
                         // Alignment Entity Data
-                        try { civObj3.Constraint2 = obj.Constraint2.Civilize(); }
+                        try { civCSS.Constraint2 = obj.Constraint2.Civilize(); }
                         catch { }
 
                         // Sub entities
-                        obj.Arc.Extract(civObj3.Arc, civObj3, parameters);
-                        obj.Spiral1.Extract(civObj3.SpiralIn, civObj3, parameters);
-                        obj.Spiral2.Extract(civObj3.SpiralOut, civObj3, parameters);
+                        obj.Arc.Extract(civCSS.Arc, civCSS, parameters);
+                        obj.Spiral1.Extract(civCSS.SpiralIn, civCSS, parameters);
+                        obj.Spiral2.Extract(civCSS.SpiralOut, civCSS, parameters);
                     }
 
-                    return civObj3;
+                    return civCSS;
                 default:
                     return null;
             }

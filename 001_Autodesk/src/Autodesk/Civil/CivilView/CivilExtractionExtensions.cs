@@ -297,8 +297,8 @@ namespace Autodesk.Civil.CivilView
 
             // This requests every feature-line point type, so elevation and PI points are exported
             // together.
-            var arr = (double[])obj.GetPoints(LN.BelretecLandFeatureLinePointType.belretecLandFeatureLinePointAll);
-            if (arr != null)
+            var coordinates = (double[])obj.GetPoints(LN.BelretecLandFeatureLinePointType.belretecLandFeatureLinePointAll);
+            if (coordinates != null)
             {
                 // The global offset shifts only X and Y. Elevation is always copied unchanged. For
                 // example, offset (100, 200) turns (5, 7, 30) into (105, 207, 30).
@@ -307,19 +307,20 @@ namespace Autodesk.Civil.CivilView
                     var xOffset = parameters.GlobalOffset.X;
                     var yOffset = parameters.GlobalOffset.Y;
                     // Each vertex takes three consecutive doubles (X, Y, Z) in the flat array, so
-                    // the index steps by 3. For example, six values give two points: (arr[0],
-                    // arr[1], arr[2]) and (arr[3], arr[4], arr[5]). A length that is not a
-                    // multiple of 3 would read past the end.
-                    for (var i = 0; i < arr.Length; i += 3)
+                    // the index steps by 3. For example, six values give two points:
+                    // (coordinates[0], coordinates[1], coordinates[2]) and (coordinates[3],
+                    // coordinates[4], coordinates[5]). A length that is not a multiple of 3 would
+                    // read past the end.
+                    for (var i = 0; i < coordinates.Length; i += 3)
                     {
-                        civObj.Points.Add(new Vec3D(arr[i] + xOffset, arr[i + 1] + yOffset, arr[i + 2]));
+                        civObj.Points.Add(new Vec3D(coordinates[i] + xOffset, coordinates[i + 1] + yOffset, coordinates[i + 2]));
                     }
                 }
                 else
                 {
-                    for (var i = 0; i < arr.Length; i += 3)
+                    for (var i = 0; i < coordinates.Length; i += 3)
                     {
-                        civObj.Points.Add(new Vec3D(arr[i], arr[i + 1], arr[i + 2]));
+                        civObj.Points.Add(new Vec3D(coordinates[i], coordinates[i + 1], coordinates[i + 2]));
                     }
                 }
             }
@@ -755,11 +756,11 @@ namespace Autodesk.Civil.CivilView
             if (obj.Baselines.Count > 0)
             {
                 civObj.HasBaselines = true;
-                foreach (Baseline b in obj.Baselines)
+                foreach (Baseline baseline in obj.Baselines)
                 {
-                    foreach (BaselineRegion br in b.BaselineRegions)
+                    foreach (BaselineRegion region in baseline.BaselineRegions)
                     {
-                        civObj.NumAppliedAssemblies += br.AppliedAssemblies.Count;
+                        civObj.NumAppliedAssemblies += region.AppliedAssemblies.Count;
                     }
                 }
             }
